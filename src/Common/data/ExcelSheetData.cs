@@ -1,4 +1,3 @@
-using RPt = info.valdarix.Common.ResourceUtil.Print;
 using System;
 using System.Collections.Generic;
 

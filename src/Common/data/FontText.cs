@@ -1,4 +1,3 @@
-using info.valdarix.Common.Setting;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -623,7 +623,7 @@ namespace info.valdarix.DraroTec.forms
                 this.topFrm.Activate();
                 // The top page gets the fixed key "0000", and the menu item stays disabled while
                 // that tab exists; DeleteTabPages enables it again.
-                AddTabPages(topKey, DraroTecConst.TEXT.TXT_MENU_TOP_PAGE);
+                AddTabPages(topKey, DraroTecConst.COMMON_TEXT.TXT_MENU_TOP_PAGE);
                 this.TopPage_MenuItem.Enabled = false;
             }
 
@@ -678,7 +678,7 @@ namespace info.valdarix.DraroTec.forms
 
             resultForm.MdiParent = this;
             resultForm.Show();
-            AddTabPages(resultForm.windowId, DraroTecConst.TEXT.TXT_RESULT);
+            AddTabPages(resultForm.windowId, DraroTecConst.TEXT.RESULT);
 
             resultForm.SetResultData(results);
         }
@@ -690,7 +690,7 @@ namespace info.valdarix.DraroTec.forms
 
         private string AddTabPages(string key, string pageNm)
         {
-            if(pageNm == DraroTecConst.TEXT.TXT_CONDITION)
+            if(pageNm == DraroTecConst.TEXT.SEARCH_CONDITION)
             {
 				// The suffix uses the counter bumped by the key read just before, so the first tab
 				// has no number and later ones show "(2)", "(3)".
@@ -700,10 +700,10 @@ namespace info.valdarix.DraroTec.forms
 				{
 					conTxt = string.Empty;
 				}
-                this.tabMainCtl.TabPages.Add(key, DraroTecConst.TEXT.TXT_CONDITION + conTxt);
-                return DraroTecConst.TEXT.TXT_CONDITION + conTxt;
+                this.tabMainCtl.TabPages.Add(key, DraroTecConst.TEXT.SEARCH_CONDITION + conTxt);
+                return DraroTecConst.TEXT.SEARCH_CONDITION + conTxt;
             }
-            else if (pageNm == DraroTecConst.TEXT.TXT_RESULT)
+            else if (pageNm == DraroTecConst.TEXT.RESULT)
             {
 				string conTxt = string.Format("({0})", this.resultInc.ToString());
 				if (this.resultInc == 1)
@@ -711,13 +711,13 @@ namespace info.valdarix.DraroTec.forms
 					conTxt = string.Empty;
 				}
 
-				this.tabMainCtl.TabPages.Add(key, DraroTecConst.TEXT.TXT_RESULT + conTxt);
-                return DraroTecConst.TEXT.TXT_RESULT + conTxt;
+				this.tabMainCtl.TabPages.Add(key, DraroTecConst.TEXT.RESULT + conTxt);
+                return DraroTecConst.TEXT.RESULT + conTxt;
             }
-            else if (pageNm == DraroTecConst.TEXT.TXT_MENU_TOP_PAGE)
+            else if (pageNm == DraroTecConst.COMMON_TEXT.TXT_MENU_TOP_PAGE)
             {
-                this.tabMainCtl.TabPages.Add(key, DraroTecConst.TEXT.TXT_MENU_TOP_PAGE);
-                return DraroTecConst.TEXT.TXT_MENU_TOP_PAGE;
+                this.tabMainCtl.TabPages.Add(key, DraroTecConst.COMMON_TEXT.TXT_MENU_TOP_PAGE);
+                return DraroTecConst.COMMON_TEXT.TXT_MENU_TOP_PAGE;
             }
 
             return null;
@@ -762,7 +762,7 @@ namespace info.valdarix.DraroTec.forms
             this.cndFrms.Add(conditionForm.windowId, conditionForm);
 
             conditionForm.MdiParent = this;
-            string pageNm = AddTabPages(conditionForm.windowId, DraroTecConst.TEXT.TXT_CONDITION);
+            string pageNm = AddTabPages(conditionForm.windowId, DraroTecConst.TEXT.SEARCH_CONDITION);
             conditionForm.Text = pageNm;
             conditionForm.Show();
 
@@ -783,7 +783,7 @@ namespace info.valdarix.DraroTec.forms
                 this.topFrm.MdiParent = this;
                 this.topFrm.Show();
                 this.topFrm.Activate();
-                AddTabPages(topKey, DraroTecConst.TEXT.TXT_MENU_TOP_PAGE);
+                AddTabPages(topKey, DraroTecConst.COMMON_TEXT.TXT_MENU_TOP_PAGE);
                 this.TopPage_MenuItem.Enabled = false;
                 this.topFrm.WebNavigate(Config.Instance().TopPageUrl);
 
@@ -809,12 +809,12 @@ namespace info.valdarix.DraroTec.forms
 
         private void ReplaceLangTxt()
         {
-            this.Text = "DraroTec（" + DraroTecConst.TEXT.TXT_EXCEL_CMP_TOOL + "）";
+            this.Text = "DraroTec（" + DraroTecConst.TEXT.EXCEL_CMP_TOOL + "）";
 
-            this.New_MenuItem.Text = DraroTecConst.TEXT.TXT_MENU_NEW_CONDITION;
-            this.TopPage_MenuItem.Text = DraroTecConst.TEXT.TXT_MENU_TOP_PAGE;
-            this.HelpMenuItem.Text = DraroTecConst.TEXT.TXT_MENU_HELP;
-            this.VersionMenuItem.Text = DraroTecConst.TEXT.TXT_MENU_HELP_VERSION;
+            this.New_MenuItem.Text = DraroTecConst.TEXT.MENU_NEW_CONDITION;
+            this.TopPage_MenuItem.Text = DraroTecConst.COMMON_TEXT.TXT_MENU_TOP_PAGE;
+            this.HelpMenuItem.Text = DraroTecConst.COMMON_TEXT.TXT_MENU_HELP;
+            this.VersionMenuItem.Text = DraroTecConst.COMMON_TEXT.TXT_MENU_HELP_VERSION;
 
         }
 
@@ -988,7 +988,7 @@ namespace info.valdarix.DraroTec.forms
 
         private void ReplaceLangTxt()
         {
-            this.Text = DraroTecConst.TEXT.TXT_MENU_TOP_PAGE;
+            this.Text = DraroTecConst.COMMON_TEXT.TXT_MENU_TOP_PAGE;
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Office.Interop.Excel;
 using info.valdarix.DraroTec.data;
+using info.valdarix.Common.api;
 using Microsoft.Win32;
 using Microsoft.Office.Core;
 using System.IO;
@@ -33,9 +34,8 @@ namespace info.valdarix.DraroTec.api
 
             try
             {
-                // The application is created from its class id, so this always starts a new
-                // instance rather than attaching to a running one.
-                myExcelApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                // This always starts a new instance rather than attaching to a running one.
+                myExcelApp = new Microsoft.Office.Interop.Excel.Application();
             }
             catch (Exception ex)
             {
@@ -428,12 +428,12 @@ namespace info.valdarix.DraroTec.api
             {
                 // The sheet and used range are released here, but the fields still hold them.
                 // ReleaseObject later checks these same fields.
-                Marshal.ReleaseComObject(rngActive);
+                ReleaseCom(rngActive);
             }
 
             if (myWorkSheet != null)
             {
-                Marshal.ReleaseComObject(myWorkSheet);
+                ReleaseCom(myWorkSheet);
             }
 
             TimeSpan ts = DateTime.Now - startTime;
@@ -608,37 +608,48 @@ namespace info.valdarix.DraroTec.api
         {
             if (oShape != null)
             {
-                Marshal.ReleaseComObject(oShape);
+                ReleaseCom(oShape);
             }
             if (oShapes != null)
             {
-                Marshal.ReleaseComObject(oShapes);
+                ReleaseCom(oShapes);
             }
 
             if (rngActive != null)
             {
-                Marshal.ReleaseComObject(rngActive);
+                ReleaseCom(rngActive);
             }
             if (rngCell != null)
             {
-                Marshal.ReleaseComObject(rngCell);
+                ReleaseCom(rngCell);
             }
             if (myWorkSheet != null)
             {
-                Marshal.ReleaseComObject(myWorkSheet);
+                ReleaseCom(myWorkSheet);
             }
 
 
             if (myWorkbook != null)
             {
-                Marshal.ReleaseComObject(myWorkbook);
+                ReleaseCom(myWorkbook);
             }
 
             if (myExcelApp != null)
             {
-                Marshal.ReleaseComObject(myExcelApp);
+                ReleaseCom(myExcelApp);
             }
             GC.Collect();
+        }
+
+        /// <summary>
+        /// Releases a COM reference; an object that is no COM object has none to release.
+        /// </summary>
+        private static void ReleaseCom(object o)
+        {
+            if (Marshal.IsComObject(o))
+            {
+                Marshal.ReleaseComObject(o);
+            }
         }
 
         public List<string> GetSheetNameList(string fileName)
@@ -662,7 +673,7 @@ namespace info.valdarix.DraroTec.api
 
                     if (myWorkSheet != null)
                     {
-                        Marshal.ReleaseComObject(myWorkSheet);
+                        ReleaseCom(myWorkSheet);
                     }
                 }
 
@@ -743,7 +754,7 @@ namespace info.valdarix.DraroTec.api
                 }
                 catch
                 {
-                    excelApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                    excelApp = new Microsoft.Office.Interop.Excel.Application();
                 }
                 
                 excelApp.Visible = true;
@@ -811,23 +822,23 @@ namespace info.valdarix.DraroTec.api
             {
                 if (range != null)
                 {
-                    Marshal.ReleaseComObject(range);
+                    ReleaseCom(range);
                 }
                 if (sheet != null)
                 {
-                    Marshal.ReleaseComObject(sheet);
+                    ReleaseCom(sheet);
                 }
                 if (sheets != null)
                 {
-                    Marshal.ReleaseComObject(sheets);
+                    ReleaseCom(sheets);
                 }
                 if (workBook != null)
                 {
-                    Marshal.ReleaseComObject(workBook);
+                    ReleaseCom(workBook);
                 }
                 if (excelApp != null)
                 {
-                    Marshal.ReleaseComObject(excelApp);
+                    ReleaseCom(excelApp);
                 }
 
                 GC.Collect();
@@ -855,7 +866,7 @@ namespace info.valdarix.DraroTec.api
                 }
                 catch
                 {
-                    excelApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                    excelApp = new Microsoft.Office.Interop.Excel.Application();
                 }
                 excelApp.Visible = true;
 
@@ -951,28 +962,28 @@ namespace info.valdarix.DraroTec.api
             {
                 if (shape != null)
                 {
-                    Marshal.ReleaseComObject(shape);
+                    ReleaseCom(shape);
                 }
                 if (shapes != null)
                 {
-                    Marshal.ReleaseComObject(shapes);
+                    ReleaseCom(shapes);
                 }
 
                 if (sheet != null)
                 {
-                    Marshal.ReleaseComObject(sheet);
+                    ReleaseCom(sheet);
                 }
                 if (sheets != null)
                 {
-                    Marshal.ReleaseComObject(sheets);
+                    ReleaseCom(sheets);
                 }
                 if (workBook != null)
                 {
-                    Marshal.ReleaseComObject(workBook);
+                    ReleaseCom(workBook);
                 }
                 if (excelApp != null)
                 {
-                    Marshal.ReleaseComObject(excelApp);
+                    ReleaseCom(excelApp);
                 }
 
                 GC.Collect();

@@ -652,6 +652,18 @@ namespace info.valdarix.DraroTec.data
 				}
 			}
 			
+			public static string EXCEL_CMP_TOOL
+			{
+				get
+				{
+					if (Lang == "English") {
+						return "Excel Compare Tool";
+					} else {
+						return "Excel比較ツール";
+					}
+				}
+			}
+			
 			/// <summary>
 			/// Unlike the properties above, these are plain mutable fields, not language-dependent,
 			/// and keep the same value whatever Lang is.

@@ -155,21 +155,21 @@ namespace info.valdarix.DraroTec.forms {
         /// </summary>
         private void btnSearch_Click(object sender, EventArgs e) {
             // rbShape.Checked picks text boxes and shapes. When false, cells are searched.
-            SearchOpt sOpt = new SearchOpt(cmbFile.Text, txtDir.Text, chkSubDir.Checked, rbShape.Checked);
+            SearchOpt sOpt = new SearchOpt(cmbFile.Text, txtDir.Text, chkSubDir.Checked, new SearchTarget(false, rbCell.Checked, rbShape.Checked));
             if (cmbSearchType.Text == "文字列")
             {
                 if (string.IsNullOrEmpty(txtSearchKey.Text))
                 {
-                    MessageBox.Show(DraroTecConst.MESSAGE.MSG002);
+                    MessageBox.Show(DraroTecConst.MESSAGE.E0003);
                     return;
                 }
-                sOpt.SetSearchStr(txtSearchKey.Text, chkRegex.Checked, chkUpperLower.Checked, chkEq.Checked, chkText.Checked);
+                sOpt.SetSearchStr(txtSearchKey.Text, chkRegex.Checked, chkUpperLower.Checked, chkEq.Checked, chkText.Checked, false);
             }
             else if (cmbSearchType.Text == "数値")
             {
                 if (string.IsNullOrEmpty(txtSearchKey.Text))
                 {
-                    MessageBox.Show(DraroTecConst.MESSAGE.MSG002);
+                    MessageBox.Show(DraroTecConst.MESSAGE.E0003);
                     return;
                 }
                 sOpt.SetSearchNum(txtSearchKey.Text);
@@ -185,7 +185,7 @@ namespace info.valdarix.DraroTec.forms {
                     && string.IsNullOrEmpty(txtSearchMin.Text)
                     && string.IsNullOrEmpty(txtSearchSec.Text))
                 {
-                    MessageBox.Show(DraroTecConst.MESSAGE.MSG002);
+                    MessageBox.Show(DraroTecConst.MESSAGE.E0003);
                     return;
                 }
                 sOpt.SetSearchDate(txtSearchYear.Text, txtSearchMonth.Text, txtSearchDate.Text,
@@ -195,7 +195,7 @@ namespace info.valdarix.DraroTec.forms {
             // The folder is checked after the key, so a missing key is reported first.
             if (!System.IO.Directory.Exists(sOpt.SearchDir))
             {
-                MessageBox.Show(DraroTecConst.MESSAGE.MSG001);
+                MessageBox.Show(DraroTecConst.MESSAGE.E0001);
                 return;
             }
             SearchWaitForm form = new SearchWaitForm(sOpt);
@@ -367,7 +367,7 @@ namespace info.valdarix.DraroTec.forms {
         /// ウィンドウ表示処理
         /// </summary>
         private void InitializeObjects() {
-            this.Text = DraroTecConst.TEXT.TXT_CONDITION;
+            this.Text = DraroTecConst.TEXT.SEARCH_CONDITION;
         }
 
         /// <summary>

@@ -87,7 +87,7 @@ namespace info.valdarix.DraroTec.forms
 
             // When this is true, the grid shows shape columns instead of cell columns, and the
             // grid and the update use shape names.
-            isExcel = searchOpt.IsTargetShape;
+            isExcel = searchOpt.Target.IsShape;
             this.resultList = results;
         }
 
@@ -564,7 +564,7 @@ namespace info.valdarix.DraroTec.forms
             string fileName = (string)dr["FullFileName"];
             if (!File.Exists(fileName))
             {
-                MessageBox.Show(DraroTecConst.MESSAGE.MSG003
+                MessageBox.Show(DraroTecConst.MESSAGE.E0017
                     + "[" + fileName + "]");
                 return;
             }
@@ -1134,11 +1134,11 @@ namespace info.valdarix.DraroTec.forms
             // branch, which produces the same text.
             if (add == null)
             {
-                this.Text = DraroTecConst.TEXT.TXT_RESULT;
+                this.Text = DraroTecConst.TEXT.RESULT;
             }
             else
             {
-                this.Text = DraroTecConst.TEXT.TXT_RESULT + add;
+                this.Text = DraroTecConst.TEXT.RESULT + add;
             }
         }
 

@@ -125,7 +125,7 @@ namespace info.valdarix.DraroTec.forms
                         for (int idx = 0; idx < cnt; idx++)
                         {
                             // A run searches either cell values or shape text, never both.
-                            if (!searchOpt.IsTargetShape)
+                            if (!searchOpt.Target.IsShape)
                             {
                                 // ワークシート
                                 ExcelSheetData sheet = api.GetSheetData(idx, "false", null);
@@ -156,7 +156,7 @@ namespace info.valdarix.DraroTec.forms
                                             if (val != null)
                                             {
                                                 // 2010/02/23 時分秒検索が正しく動作しない不具合を修正 MOD START
-                                                if (searchOpt.SearchType == "日付" && sheet.rngData[r1, r2].GetType() == typeof(double))
+                                                if (searchOpt.SearchType == DraroTecConst.SEARCH_TYPE.DATE && sheet.rngData[r1, r2].GetType() == typeof(double))
                                                 {
                                                     // A numeric cell in a date search must pass two
                                                     // checks: the serial-value check in SearchSub and
@@ -254,7 +254,7 @@ namespace info.valdarix.DraroTec.forms
         /// </summary>
         private string SearchSub(Object val, SearchOpt searchOpt, Regex r, XlsApi api, int sheetIdx, int colIdx, int rowIdx)
         {
-            if (val != null && searchOpt.SearchType == "文字列")
+            if (val != null && searchOpt.SearchType == DraroTecConst.SEARCH_TYPE.STRING)
             {
                 // Pass 0 tests the raw value's ToString. Pass 1 runs only for double cells when
                 // IsGetText is set, and it tests the text returned by GetCellData.
@@ -333,11 +333,11 @@ namespace info.valdarix.DraroTec.forms
                 }
             }
             // This is exact double equality, so a stored 0.1+0.2 does not match a key of 0.3.
-            if (val != null && searchOpt.SearchType == "数値" && val.GetType() == typeof(Double) && ((Double)searchOpt.SearchKeyNum == (Double)val))
+            if (val != null && searchOpt.SearchType == DraroTecConst.SEARCH_TYPE.NUMBER && val.GetType() == typeof(Double) && ((Double)searchOpt.SearchKeyNum == (Double)val))
             {
                 return api.GetCellData(sheetIdx, colIdx, rowIdx);
             }
-            if (searchOpt.SearchType == "日付")
+            if (searchOpt.SearchType == DraroTecConst.SEARCH_TYPE.DATE)
             {
                 // 2010/02/23 時分秒検索が正しく動作しない不具合を修正 ADD START
                 // 年違い

@@ -204,11 +204,11 @@ namespace info.valdarix.DraroTec.forms
 
 
                         //排他チェックを実施する(検索時の値と等しいか）
-                        if (res.CellValue != cellData.Text)
+                        if (res.Value != cellData.Text)
                         {
                             //同じでは無い場合は障害を通知するメッセージを表示する
                             System.Console.WriteLine("排他エラー。cell["
-                                + res.CellValue + "]: now[" + cellData.Text + "]");
+                                + res.Value + "]: now[" + cellData.Text + "]");
 
                             string msg = "検索時より、" + modeName + "の値が変更されています。\n更新しても良いですか？";
 

@@ -176,7 +176,7 @@ namespace info.valdarix.DraroTec.forms {
         /// ウィンドウ表示処理
         /// </summary>
         private void InitializeObjects() {
-            this.Text = DraroTecConst.TEXT.TXT_VERSION;
+            this.Text = DraroTecConst.COMMON_TEXT.TXT_VERSION;
         }
         #endregion
 

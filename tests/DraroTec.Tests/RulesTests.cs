@@ -1,0 +1,69 @@
+using System.Linq;
+using info.valdarix.DraroTec.api;
+using info.valdarix.DraroTec.data;
+using Xunit;
+
+namespace DraroTec.Tests
+{
+    public class RulesTests
+    {
+        [Fact]
+        public void DiffCharGivesTheChangedSpansOfBothStrings()
+        {
+            DiffResult[] diffs = DiffMgr.DiffChar("abcdef", "abXYdf");
+            var mods = diffs.Where(d => d.Mod).ToArray();
+
+            Assert.Equal(2, mods.Length);
+            Assert.Equal(new[] { 2, 1, 2, 2 }, new[] { mods[0].OrgStart, mods[0].OrgLength, mods[0].ModStart, mods[0].ModLength });
+            Assert.Equal(new[] { 4, 1, 5, 0 }, new[] { mods[1].OrgStart, mods[1].OrgLength, mods[1].ModStart, mods[1].ModLength });
+            Assert.DoesNotContain(DiffMgr.DiffChar("same", "same"), d => d.Mod);
+            Assert.Equal("Mod, OrgStart:0, OrgLen:0, ModStart:0, ModLen:3", DiffMgr.DiffChar("", "new").Single().ToString());
+        }
+
+        [Theory]
+        [InlineData(0, "A")]
+        [InlineData(25, "Z")]
+        [InlineData(26, "AA")]
+        [InlineData(701, "ZZ")]
+        [InlineData(702, "AAA")]
+        [InlineData(16383, "XFD")]
+        public void ColumnLettersFollowExcel(int index, string letters)
+        {
+            Assert.Equal(letters, DataUtil.GetExcelLines(index));
+            Assert.Equal(letters, info.valdarix.Common.api.DataUtil.GetExcelLines(index));
+        }
+
+        [Fact]
+        public void NumberKeyThatIsNoNumberMakesAnErrorSearch()
+        {
+            var opt = new SearchOpt("*.xlsx", "/tmp", false, new SearchTarget(false, true, false));
+            opt.SetSearchNum("12.5");
+            Assert.Equal(DraroTecConst.SEARCH_TYPE.NUMBER, opt.SearchType);
+            Assert.Equal(12.5, opt.SearchKeyNum);
+
+            opt.SetSearchNum("abc");
+            Assert.Equal(DraroTecConst.SEARCH_TYPE.ERROR, opt.SearchType);
+        }
+
+        [Fact]
+        public void DateKeyLeavesEmptyPartsOpenAndABadPartFailsAll()
+        {
+            var opt = new SearchOpt("*.xlsx", "/tmp", false, new SearchTarget(false, true, false));
+            opt.SetSearchDate("2024", "", "5", null, "30", "");
+            Assert.Equal(DraroTecConst.SEARCH_TYPE.DATE, opt.SearchType);
+            Assert.Equal(new int?[] { 2024, null, 5, null, 30, null },
+                new[] { opt.SearchYear, opt.SearchMonth, opt.SearchDate, opt.SearchHour, opt.SearchMin, opt.SearchSec });
+
+            opt.SetSearchDate("2024", "x", "5", null, null, null);
+            Assert.Equal(DraroTecConst.SEARCH_TYPE.ERROR, opt.SearchType);
+            Assert.Equal(0, opt.SearchYear);
+        }
+
+        [Fact]
+        public void FilePatternListIsSplitAtSemicolonsAndTrimmed()
+        {
+            var opt = new SearchOpt("*.xls; *.xlsx", "/tmp", false, new SearchTarget(false, true, false));
+            Assert.Equal(new[] { "*.xls", "*.xlsx" }, opt.GetSearchDirList());
+        }
+    }
+}
