@@ -28,10 +28,12 @@ namespace info.valdarix.DraroTec.api
 	        dt.Columns.Add("Cell");
 	        dt.Columns.Add("Cell_X");
 	        dt.Columns.Add("Cell_Y");
+	        dt.Columns.Add("ContentsNo");
 	        dt.Columns.Add("CellValue");
 	        dt.Columns.Add("EditValue");
 	        dt.Columns.Add("Shape");
 			dt.Columns.Add("ShapeIdx");
+			dt.Columns.Add("FontText");
 
 	        return ds;
         }

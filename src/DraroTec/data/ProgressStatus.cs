@@ -39,10 +39,6 @@ namespace info.valdarix.DraroTec.data
         //Instanceメソッド経由で新規インスタンスを作成し、メッセージを出力する
         public static ProgressStatus Instance()
         {
-            // Each call replaces the stored instance with a fresh one, with zero counts and
-            // IsCancel false. Values set on an earlier instance are not visible through a later
-            // call.
-            thisInstance = new ProgressStatus();
             return thisInstance;
         }
         private static ProgressStatus thisInstance = new ProgressStatus();
