@@ -231,11 +231,6 @@ namespace Microsoft.Office.Interop.Excel
             get { return Cells; }
         }
 
-        public Range Columns
-        {
-            get { return Cells; }
-        }
-
         /// <summary>From the first to the last row and column that hold a cell; A1 on an empty sheet.</summary>
         public Range UsedRange
         {

@@ -1,4 +1,4 @@
-using info.valdarix.Common.forms;
+using info.valdarix.DraroTec.forms;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,7 +37,7 @@ namespace info.valdarix.Common.api
             FullLogList = new List<string>();
             Console.WriteLine("LogUtilのインスタンスを生成しました");
         }
-        private info.valdarix.Common.forms.LogForm LogForm_ = null;
+        private info.valdarix.DraroTec.forms.LogForm LogForm_ = null;
         /// <summary>
         /// Until a form is set, messages go only to the console and the in-memory list.
         /// </summary>

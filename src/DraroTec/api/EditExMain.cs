@@ -496,7 +496,7 @@ namespace info.valdarix.DraroTec.forms
         private const string topKey = "0000";
 
         public Dictionary<string, ConditionForm> cndFrms = new Dictionary<string, ConditionForm>();
-        public Dictionary<string, ResultForm> rstFrms = new Dictionary<string, ResultForm>();
+        public Dictionary<string, Form> rstFrms = new Dictionary<string, Form>();
 
         private string[] param;
         private string pgVer;
@@ -673,14 +673,15 @@ namespace info.valdarix.DraroTec.forms
         {
             LogUtil.Trace("InitResultForm start", false);
 
-            ResultForm resultForm = new ResultForm(results, searchOpt);
+            ExcelResultForm resultForm = new ExcelResultForm(results, searchOpt,
+                searchOpt.Target.IsShape ? DraroTecConst.SEARCH_TARGET.SHAPE : DraroTecConst.SEARCH_TARGET.CELL);
             resultForm.windowId = this.ResultKey;
 
             this.rstFrms.Add(resultForm.windowId, resultForm);
 
             resultForm.MdiParent = this;
-            resultForm.Show();
             AddTabPages(resultForm.windowId, DraroTecConst.TEXT.RESULT);
+            resultForm.Show();
 
             resultForm.SetResultData(results);
         }

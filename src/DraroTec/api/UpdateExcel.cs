@@ -8,6 +8,8 @@ using info.valdarix.DraroTec.forms;
 using info.valdarix.Common.api;
 using info.valdarix.Common.data;
 using info.valdarix.Common.UI.forms;
+using ProgressStatus = info.valdarix.Common.data.ProgressStatus;
+using ExcelCellData = info.valdarix.DraroTec.data.ExcelCellData;
 
 namespace info.valdarix.DraroTec.api
 {
@@ -86,7 +88,7 @@ namespace info.valdarix.DraroTec.api
             // 処理対象数をセット
             sts.MaxCnt = editList.Count;
 
-            using (ExcelApi excel = new ExcelApi())
+            using (XlsApi excel = new XlsApi())
             {
                 this.ResultCnt = 0;
 
@@ -94,7 +96,7 @@ namespace info.valdarix.DraroTec.api
                 // and any exception.
                 try
                 {
-                    excel.OpenApplication();
+                    excel.OpenExcelApplication();
 
                     // NowCnt runs across all files. Cancellation is polled only before each file,
                     // so a file already opened is finished and saved.
@@ -201,7 +203,7 @@ namespace info.valdarix.DraroTec.api
                 }
                 finally
                 {
-                    excel.CloseApplication();
+                    excel.CloseExcelApplication();
                 }
             }
         }

@@ -13,7 +13,7 @@ using System.IO;
 
 namespace info.valdarix.DraroTec.api
 {
-    public class XlsApi
+    public class XlsApi : IDisposable
     {
 
         private Microsoft.Office.Interop.Excel.Application myExcelApp;
@@ -988,6 +988,64 @@ namespace info.valdarix.DraroTec.api
 
                 GC.Collect();
             }
+        }
+
+        /// <summary>
+        /// 検索結果の表を新しいブックのA1から書き込み、列幅をグリッドに合わせて表示する
+        /// </summary>
+        /// <param name="table">1行目が見出しの表</param>
+        /// <param name="widths">列ごとのグリッドの幅（ピクセル）</param>
+        public void NewAddWorkbookForSearchResult(string[,] table, List<int> widths)
+        {
+            NewAddWorkbookForSearchResultWithFont(table, -1, null, widths);
+        }
+
+        /// <summary>
+        /// NewAddWorkbookForSearchResult に加え、column 列の各文字に FontText の色と取り消し線を付ける
+        /// </summary>
+        /// <param name="fontTexts">表の2行目以降の行ごとのフォント情報（null はなし）</param>
+        public void NewAddWorkbookForSearchResultWithFont(string[,] table, int column, List<info.valdarix.Common.data.FontText> fontTexts, List<int> widths)
+        {
+            myWorkbook = myExcelApp.Workbooks.Add(Missing.Value);
+            myWorkSheet = (Worksheet)myWorkbook.Sheets[1];
+
+            for (int row = 0; row < table.GetLength(0); row++)
+            {
+                for (int col = 0; col < table.GetLength(1); col++)
+                {
+                    rngCell = myWorkSheet.Cells[row + 1, col + 1];
+                    rngCell.set_Value(Missing.Value, table[row, col]);
+                }
+            }
+            for (int col = 0; col < widths.Count; col++)
+            {
+                // グリッドのピクセル幅を文字数の幅にする
+                myWorkSheet.Cells[1, col + 1].ColumnWidth = widths[col] / 7.0;
+            }
+
+            for (int row = 1; fontTexts != null && row < table.GetLength(0) && row <= fontTexts.Count; row++)
+            {
+                if (fontTexts[row - 1] == null)
+                {
+                    continue;
+                }
+                rngCell = myWorkSheet.Cells[row + 1, column + 1];
+                int start = 1;
+                foreach (info.valdarix.Common.data.FontChar fontChar in fontTexts[row - 1].CharList)
+                {
+                    Characters chars = rngCell.get_Characters(start, fontChar.Character.Length);
+                    chars.Font.Color = System.Drawing.ColorTranslator.ToOle(fontChar.CharColor);
+                    chars.Font.Strikethrough = fontChar.Strikethrough;
+                    start += fontChar.Character.Length;
+                }
+            }
+
+            myExcelApp.Visible = true;
+        }
+
+        public void Dispose()
+        {
+            ReleaseObject();
         }
 
         /// <summary>

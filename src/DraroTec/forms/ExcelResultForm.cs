@@ -11,6 +11,8 @@ using info.valdarix.Common.UI.Base;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using LogUtil = info.valdarix.DraroTec.api.LogUtil;
+using DiffResult = info.valdarix.DraroTec.api.DiffResult;
 
 namespace info.valdarix.DraroTec.forms
 { 
@@ -312,7 +314,7 @@ namespace info.valdarix.DraroTec.forms
         /// <param name="e"></param>
         private void editToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var excelApi = new ExcelApi();
+            var excelApi = new XlsApi();
             // Uses the current row of the binding manager, which is the bound DataTable row. This
             // is not necessarily the cell that was right-clicked.
             var bindingManager = this.grdResult.BindingContext[this.grdResult.DataSource, this.grdResult.DataMember];
@@ -976,7 +978,7 @@ namespace info.valdarix.DraroTec.forms
             // number, so a grid with 3 rows gives a 4-row array.
             Console.WriteLine("開始");
 
-            var excelApi = new ExcelApi();
+            var excelApi = new XlsApi();
             
             try
             {
@@ -1011,7 +1013,7 @@ namespace info.valdarix.DraroTec.forms
                     }
                 }
 
-                excelApi.OpenApplication();
+                excelApi.OpenExcelApplication();
 
                 // Font mode also passes one FontText per row, in binding order, with null where no
                 // hit matches. The spreadsheet can then reproduce colours and strikethrough.

@@ -2,6 +2,7 @@ namespace info.valdarix.Common.UI.Base
 {
     using System;
     using System.Windows.Forms;
+    using info.valdarix.DraroTec.forms;
 
     /// <summary>
     /// 共通 フォーム基本
@@ -150,8 +151,8 @@ namespace info.valdarix.Common.UI.Base
 
             // Closed
             this.FormClosed += new FormClosedEventHandler(GarlariaFormBase_FormClosed);
-            // Both handlers cast ParentForm to MainHost, so this form only works as an MDI-style
-            // child of MainHost; a null or other parent throws InvalidCastException or
+            // Both handlers cast ParentForm to EditExMain, so this form only works as an MDI-style
+            // child of EditExMain; a null or other parent throws InvalidCastException or
             // NullReferenceException.
             this.Activated  += new EventHandler(GarlariaFormBase_Activated);
         }
@@ -162,7 +163,7 @@ namespace info.valdarix.Common.UI.Base
         /// </summary>
         void GarlariaFormBase_FormClosed(object sender, FormClosedEventArgs e)
         {
-            ((MainHost)ParentForm).DeleteTabPages(windowId);
+            ((EditExMain)ParentForm).DeleteTabPages(windowId);
         }
 
         /// <summary>
@@ -171,7 +172,7 @@ namespace info.valdarix.Common.UI.Base
         /// </summary>
         void GarlariaFormBase_Activated(object sender, EventArgs e)
         {
-            ((MainHost)ParentForm).SelectTabPages(windowId);
+            ((EditExMain)ParentForm).SelectTabPages(windowId);
         }
 
         #endregion // コンストラクタ
