@@ -585,13 +585,39 @@ namespace Microsoft.Office.Interop.Excel
             var hssf = ws.Sheet as HSSFSheet;
             if (xssf != null && xssf.GetDrawingPatriarch() != null)
             {
-                list.AddRange(xssf.GetDrawingPatriarch().GetShapes().Select(s => new Shape(ws, s)));
+                // NPOI lists the shapes inside a group at the top level too: those are left to their group.
+                List<XSSFShape> all = xssf.GetDrawingPatriarch().GetShapes();
+                var inGroups = new HashSet<object>(all.OfType<XSSFShapeGroup>().SelectMany(g => Members(g.GetCTGroupShape())));
+                list.AddRange(all.Where(s => !inGroups.Contains(Ct(s))).Select(s => new Shape(ws, s)));
             }
             else if (hssf != null && hssf.DrawingPatriarch != null)
             {
                 list.AddRange(((HSSFPatriarch)hssf.DrawingPatriarch).Children
                     .Where(s => !(s is HSSFComment)).Select(s => new Shape(ws, s)));
             }
+        }
+
+        private static IEnumerable<object> Members(CT_GroupShape group)
+        {
+            return group.Shapes.Cast<object>().Concat(group.Pictures).Concat(group.Connectors)
+                .Concat(group.Groups).Concat(group.Groups.SelectMany(Members));
+        }
+
+        private static object Ct(XSSFShape shape)
+        {
+            if (shape is XSSFSimpleShape)
+            {
+                return ((XSSFSimpleShape)shape).GetCTShape();
+            }
+            if (shape is XSSFShapeGroup)
+            {
+                return ((XSSFShapeGroup)shape).GetCTGroupShape();
+            }
+            if (shape is XSSFPicture)
+            {
+                return ((XSSFPicture)shape).GetCTPicture();
+            }
+            return shape is XSSFConnector ? ((XSSFConnector)shape).GetCTConnector() : (object)shape;
         }
 
         /// <summary>Enumerates a copy, so a group can be ungrouped while the shapes are walked.</summary>
@@ -631,7 +657,7 @@ namespace Microsoft.Office.Interop.Excel
             }
             else if (hGroup != null)
             {
-                Name = hGroup.ShapeName;
+                Name = hGroup.ShapeName ?? string.Empty;
                 Type = MsoShapeType.msoGroup;
                 items.AddRange(hGroup.Children.Select(s => new Shape(ws, s)));
             }
@@ -643,7 +669,7 @@ namespace Microsoft.Office.Interop.Excel
             }
             else if (shape is HSSFSimpleShape)
             {
-                Name = ((HSSFShape)shape).ShapeName;
+                Name = ((HSSFShape)shape).ShapeName ?? string.Empty;
                 Type = shape is HSSFTextbox ? MsoShapeType.msoTextBox
                     : ((HSSFSimpleShape)shape).ShapeType == HSSFSimpleShape.OBJECT_TYPE_LINE ? MsoShapeType.msoLine : MsoShapeType.msoAutoShape;
             }
