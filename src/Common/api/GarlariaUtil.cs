@@ -20,6 +20,17 @@ namespace info.valdarix.Common.api
             return false;
         }
 
+        /// <summary>
+        /// COMの参照を解放する。COMオブジェクトでなければ解放するものはない。
+        /// </summary>
+        public static void ReleaseComObject(object o)
+        {
+            if (System.Runtime.InteropServices.Marshal.IsComObject(o))
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(o);
+            }
+        }
+
         //
         // 検索(最深部まで検索)
         //

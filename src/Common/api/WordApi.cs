@@ -32,8 +32,7 @@ namespace info.valdarix.Common.api
 			LogUtil.Trace("OpenApplication start", false);
 			try {
 				// アプリを非表示で起動
-				Type t = Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046"));
-				this._app = (Microsoft.Office.Interop.Word.Application)Activator.CreateInstance(t);
+				this._app = new Microsoft.Office.Interop.Word.Application();
 				return true;
 			} catch (Exception ex) {
 				LogUtil.Error(ex.Message, false);
@@ -65,19 +64,19 @@ namespace info.valdarix.Common.api
 		public void ReleaseObject()
 		{
 			if (this._osp != null) {
-				Marshal.ReleaseComObject(this._osp);
+				GarlariaUtil.ReleaseComObject(this._osp);
 			}
 			if (this._sps != null) {
-				Marshal.ReleaseComObject(this._sps);
+				GarlariaUtil.ReleaseComObject(this._sps);
 			}
 			if (this._rng != null) {
-				Marshal.ReleaseComObject(this._rng);
+				GarlariaUtil.ReleaseComObject(this._rng);
 			}
 			if (this._doc != null) {
-				Marshal.ReleaseComObject(this._doc);
+				GarlariaUtil.ReleaseComObject(this._doc);
 			}
 			if (this._app != null) {
-				Marshal.ReleaseComObject(this._app);
+				GarlariaUtil.ReleaseComObject(this._app);
 			}
 
 			System.GC.Collect();
@@ -441,6 +440,93 @@ namespace info.valdarix.Common.api
                     continue;   // 例外発生時は次のシェイプを表示する
                 }
             }
+        }
+
+        /// <summary>
+        /// Wordで文書を開き、指定の段落を選択する
+        /// </summary>
+        /// <param name="fileName">ファイル名</param>
+        /// <param name="contentsNo">段落の位置（1開始）</param>
+        public void ActiveWordForEdit(string fileName, string contentsNo)
+        {
+            LogUtil.Trace("ActiveWordForEdit start[" + fileName + "][" + contentsNo + "]", false);
+
+            try {
+                this.ActiveDocument(fileName);
+
+                int line = 1;
+                foreach (Paragraph para in this._doc.Content.Paragraphs) {
+                    if (line.ToString() == contentsNo) {
+                        this._rng = para.Range;
+                        this._rng.Select();
+                        break;
+                    }
+                    line++;
+                }
+            } catch (Exception ex) {
+                LogUtil.Error(ex.Message, false);
+            } finally {
+                this.ReleaseObject();
+            }
+        }
+
+        /// <summary>
+        /// Wordで文書を開き、指定のシェイプ（グループ内のシェイプはそのグループ）を選択する
+        /// </summary>
+        /// <param name="fileName">ファイル名</param>
+        /// <param name="shapeName">シェイプ名</param>
+        /// <param name="groupName">親グループ名</param>
+        public void ActiveWordForEditShape(string fileName, string shapeName, string groupName)
+        {
+            LogUtil.Trace("ActiveWordForEditShape start[" + fileName + "][" + shapeName + "][" + groupName + "]", false);
+
+            try {
+                this.ActiveDocument(fileName);
+
+                //グループの場合はグループ選択、見つからなければ単独シェイプを選択
+                foreach (string name in new string[] { groupName, shapeName }) {
+                    if (string.IsNullOrEmpty(name)) {
+                        continue;
+                    }
+                    foreach (Shape sp in this._doc.Shapes) {
+                        if (sp.Name == name) {
+                            sp.Select();
+                            return;
+                        }
+                    }
+                }
+            } catch (Exception ex) {
+                LogUtil.Error(ex.Message, false);
+            } finally {
+                this.ReleaseObject();
+            }
+        }
+
+        /// <summary>
+        /// 起動中のWordで開いている文書を探し、なければ開いて、Wordを表示する
+        /// </summary>
+        private void ActiveDocument(string fileName)
+        {
+            try {
+                this._app = (Microsoft.Office.Interop.Word.Application)Microsoft.VisualBasic.Interaction.GetObject(null, "Word.Application");
+            } catch {
+                this._app = new Microsoft.Office.Interop.Word.Application();
+            }
+
+            this._doc = null;
+            foreach (Document doc in this._app.Documents) {
+                if (doc.FullName == fileName) {
+                    this._doc = doc;
+                    break;
+                }
+            }
+            //起動中のWordに見つからなかったら、Wordからopen
+            if (this._doc == null) {
+                this.OpenWord(fileName, false);
+            }
+
+            this._app.Visible = true;
+            this._doc.Activate();
         }
 
         /// <summary>

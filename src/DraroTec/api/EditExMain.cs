@@ -686,6 +686,22 @@ namespace info.valdarix.DraroTec.forms
             resultForm.SetResultData(results);
         }
 
+        public void InitWordResultForm(List<SearchResultData> results, SearchOpt searchOpt, int searchTarget)
+        {
+            LogUtil.Trace("InitWordResultForm start", false);
+
+            WordResultForm resultForm = new WordResultForm(results, searchOpt, searchTarget);
+            resultForm.windowId = this.ResultKey;
+
+            this.rstFrms.Add(resultForm.windowId, resultForm);
+
+            resultForm.MdiParent = this;
+            this.tabMainCtl.TabPages.Add(resultForm.windowId, DraroTecConst.TEXT.TAB_WORD_RESULT);
+            resultForm.Show();
+
+            resultForm.SetResultData(results);
+        }
+
         public void SetTabEnabled(bool enabled)
         {
             this.tabMainCtl.Enabled = enabled;

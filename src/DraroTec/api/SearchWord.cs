@@ -6,6 +6,8 @@ using System.ComponentModel;
 using info.valdarix.Common.api;
 using info.valdarix.Common.data;
 using info.valdarix.DraroTec.data;
+using ProgressStatus = info.valdarix.Common.data.ProgressStatus;
+using ShapeData = info.valdarix.Common.data.ShapeData;
 
 namespace info.valdarix.DraroTec.api
 {

@@ -8,7 +8,7 @@ using info.valdarix.Common.data;
 using info.valdarix.DraroTec.data;
 using info.valdarix.DraroTec.forms;
 using System.Windows.Forms;
-using info.valdarix.Common.item;
+using ProgressStatus = info.valdarix.Common.data.ProgressStatus;
 
 
 namespace info.valdarix.DraroTec.api

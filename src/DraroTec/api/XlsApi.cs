@@ -428,12 +428,12 @@ namespace info.valdarix.DraroTec.api
             {
                 // The sheet and used range are released here, but the fields still hold them.
                 // ReleaseObject later checks these same fields.
-                ReleaseCom(rngActive);
+                GarlariaUtil.ReleaseComObject(rngActive);
             }
 
             if (myWorkSheet != null)
             {
-                ReleaseCom(myWorkSheet);
+                GarlariaUtil.ReleaseComObject(myWorkSheet);
             }
 
             TimeSpan ts = DateTime.Now - startTime;
@@ -608,48 +608,37 @@ namespace info.valdarix.DraroTec.api
         {
             if (oShape != null)
             {
-                ReleaseCom(oShape);
+                GarlariaUtil.ReleaseComObject(oShape);
             }
             if (oShapes != null)
             {
-                ReleaseCom(oShapes);
+                GarlariaUtil.ReleaseComObject(oShapes);
             }
 
             if (rngActive != null)
             {
-                ReleaseCom(rngActive);
+                GarlariaUtil.ReleaseComObject(rngActive);
             }
             if (rngCell != null)
             {
-                ReleaseCom(rngCell);
+                GarlariaUtil.ReleaseComObject(rngCell);
             }
             if (myWorkSheet != null)
             {
-                ReleaseCom(myWorkSheet);
+                GarlariaUtil.ReleaseComObject(myWorkSheet);
             }
 
 
             if (myWorkbook != null)
             {
-                ReleaseCom(myWorkbook);
+                GarlariaUtil.ReleaseComObject(myWorkbook);
             }
 
             if (myExcelApp != null)
             {
-                ReleaseCom(myExcelApp);
+                GarlariaUtil.ReleaseComObject(myExcelApp);
             }
             GC.Collect();
-        }
-
-        /// <summary>
-        /// Releases a COM reference; an object that is no COM object has none to release.
-        /// </summary>
-        private static void ReleaseCom(object o)
-        {
-            if (Marshal.IsComObject(o))
-            {
-                Marshal.ReleaseComObject(o);
-            }
         }
 
         public List<string> GetSheetNameList(string fileName)
@@ -673,7 +662,7 @@ namespace info.valdarix.DraroTec.api
 
                     if (myWorkSheet != null)
                     {
-                        ReleaseCom(myWorkSheet);
+                        GarlariaUtil.ReleaseComObject(myWorkSheet);
                     }
                 }
 
@@ -822,23 +811,23 @@ namespace info.valdarix.DraroTec.api
             {
                 if (range != null)
                 {
-                    ReleaseCom(range);
+                    GarlariaUtil.ReleaseComObject(range);
                 }
                 if (sheet != null)
                 {
-                    ReleaseCom(sheet);
+                    GarlariaUtil.ReleaseComObject(sheet);
                 }
                 if (sheets != null)
                 {
-                    ReleaseCom(sheets);
+                    GarlariaUtil.ReleaseComObject(sheets);
                 }
                 if (workBook != null)
                 {
-                    ReleaseCom(workBook);
+                    GarlariaUtil.ReleaseComObject(workBook);
                 }
                 if (excelApp != null)
                 {
-                    ReleaseCom(excelApp);
+                    GarlariaUtil.ReleaseComObject(excelApp);
                 }
 
                 GC.Collect();
@@ -962,28 +951,28 @@ namespace info.valdarix.DraroTec.api
             {
                 if (shape != null)
                 {
-                    ReleaseCom(shape);
+                    GarlariaUtil.ReleaseComObject(shape);
                 }
                 if (shapes != null)
                 {
-                    ReleaseCom(shapes);
+                    GarlariaUtil.ReleaseComObject(shapes);
                 }
 
                 if (sheet != null)
                 {
-                    ReleaseCom(sheet);
+                    GarlariaUtil.ReleaseComObject(sheet);
                 }
                 if (sheets != null)
                 {
-                    ReleaseCom(sheets);
+                    GarlariaUtil.ReleaseComObject(sheets);
                 }
                 if (workBook != null)
                 {
-                    ReleaseCom(workBook);
+                    GarlariaUtil.ReleaseComObject(workBook);
                 }
                 if (excelApp != null)
                 {
-                    ReleaseCom(excelApp);
+                    GarlariaUtil.ReleaseComObject(excelApp);
                 }
 
                 GC.Collect();

@@ -12,6 +12,7 @@ using info.valdarix.DraroTec.api;
 using info.valdarix.Common.api;
 using info.valdarix.Common.UI.Base;
 using info.valdarix.Common.data;
+using DiffResult = info.valdarix.DraroTec.api.DiffResult;
 
 namespace info.valdarix.DraroTec.forms
 {
@@ -706,7 +707,7 @@ namespace info.valdarix.DraroTec.forms
         private void btnExcelOut_Click(object sender, EventArgs e)
         {
             System.Console.WriteLine("開始");
-            ExcelApi exc = new ExcelApi();
+            XlsApi exc = new XlsApi();
             try
             {
                 //ヘッダー作成
@@ -743,7 +744,7 @@ namespace info.valdarix.DraroTec.forms
                     }
                 }
 
-                exc.OpenApplication();
+                exc.OpenExcelApplication();
                 exc.NewAddWorkbookForSearchResult(aryValue, columnSizeData);
 
             }
