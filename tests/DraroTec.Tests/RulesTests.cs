@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using NPOI.XSSF.UserModel;
 using info.valdarix.DraroTec.api;
 using info.valdarix.DraroTec.data;
 using Xunit;
@@ -64,6 +67,35 @@ namespace DraroTec.Tests
         {
             var opt = new SearchOpt("*.xls; *.xlsx", "/tmp", false, new SearchTarget(false, true, false));
             Assert.Equal(new[] { "*.xls", "*.xlsx" }, opt.GetSearchDirList());
+        }
+
+        [Fact]
+        public void SheetIsReadFromA1ZeroBasedAndTrimmedToTheLastUsedCell()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "drarotec-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            var book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("S");
+            sheet.CreateRow(2).CreateCell(2).SetCellValue("x");
+            sheet.CreateRow(4).CreateCell(3).SetCellValue(2.5);
+            book.CreateSheet("Empty");
+            using (var stream = File.Create(path))
+            {
+                book.Write(stream);
+            }
+
+            var api = new XlsApi();
+            api.OpenExcelApplication();
+            var sheets = api.GetSheetDataList(path, "false");
+            api.CloseExcelApplication();
+
+            Assert.Equal(new[] { "S", "Empty" }, sheets.Select(x => x.Name));
+            object[,] data = sheets[0].rngData;
+            Assert.Equal(new[] { 5, 4 }, new[] { data.GetLength(0), data.GetLength(1) });
+            Assert.Equal("x", data[2, 2]);
+            Assert.Equal(2.5, data[4, 3]);
+            Assert.Null(data[0, 0]);
+            Assert.Equal(4, sheets[0].lineWidth.Count);
+            Assert.Equal(0, sheets[1].rowCnt);
         }
     }
 }

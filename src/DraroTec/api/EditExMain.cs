@@ -992,7 +992,7 @@ namespace info.valdarix.DraroTec.forms
         /// <param name="e">イベントの引数</param>
         private void TopForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            ((EditExMain)this.ParentForm).DeleteTabPages(this.windowId);
+            ((EditExMain)this.MdiParent).DeleteTabPages(this.windowId);
         }
 
         /// <summary>

@@ -374,7 +374,7 @@ namespace info.valdarix.DraroTec.forms {
         /// ウィンドウを閉じた時にtabPageから消す
         /// </summary>
         private void doFormClosed() {
-            ((EditExMain)this.ParentForm).DeleteTabPages(windowId);
+            ((EditExMain)this.MdiParent).DeleteTabPages(windowId);
         }
 
         /// <summary>

@@ -657,7 +657,7 @@ namespace info.valdarix.DraroTec.forms
         /// <param name="e">イベント</param>
         private void ResultForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            ((EditExMain)this.ParentForm).DeleteTabPages(windowId);
+            ((EditExMain)this.MdiParent).DeleteTabPages(windowId);
         }
 
         /// <summary>

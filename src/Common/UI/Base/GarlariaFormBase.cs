@@ -151,7 +151,7 @@ namespace info.valdarix.Common.UI.Base
 
             // Closed
             this.FormClosed += new FormClosedEventHandler(GarlariaFormBase_FormClosed);
-            // Both handlers cast ParentForm to EditExMain, so this form only works as an MDI-style
+            // Both handlers cast the MDI parent to EditExMain, so this form only works as an MDI
             // child of EditExMain; a null or other parent throws InvalidCastException or
             // NullReferenceException.
             this.Activated  += new EventHandler(GarlariaFormBase_Activated);
@@ -163,7 +163,7 @@ namespace info.valdarix.Common.UI.Base
         /// </summary>
         void GarlariaFormBase_FormClosed(object sender, FormClosedEventArgs e)
         {
-            ((EditExMain)ParentForm).DeleteTabPages(windowId);
+            ((EditExMain)MdiParent).DeleteTabPages(windowId);
         }
 
         /// <summary>
