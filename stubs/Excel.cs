@@ -575,10 +575,8 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Shapes : IEnumerable
+    public class Shapes : ShapeView<Shape>
     {
-        private readonly List<Shape> list = new List<Shape>();
-
         internal Shapes(Worksheet ws)
         {
             var xssf = ws.Sheet as XSSFSheet;
@@ -588,11 +586,11 @@ namespace Microsoft.Office.Interop.Excel
                 // NPOI lists the shapes inside a group at the top level too: those are left to their group.
                 List<XSSFShape> all = xssf.GetDrawingPatriarch().GetShapes();
                 var inGroups = new HashSet<object>(all.OfType<XSSFShapeGroup>().SelectMany(g => Members(g.GetCTGroupShape())));
-                list.AddRange(all.Where(s => !inGroups.Contains(Ct(s))).Select(s => new Shape(ws, s)));
+                Items.AddRange(all.Where(s => !inGroups.Contains(Ct(s))).Select(s => new Shape(ws, s)));
             }
             else if (hssf != null && hssf.DrawingPatriarch != null)
             {
-                list.AddRange(((HSSFPatriarch)hssf.DrawingPatriarch).Children
+                Items.AddRange(((HSSFPatriarch)hssf.DrawingPatriarch).Children
                     .Where(s => !(s is HSSFComment)).Select(s => new Shape(ws, s)));
             }
         }
@@ -618,19 +616,6 @@ namespace Microsoft.Office.Interop.Excel
                 return ((XSSFPicture)shape).GetCTPicture();
             }
             return shape is XSSFConnector ? ((XSSFConnector)shape).GetCTConnector() : (object)shape;
-        }
-
-        /// <summary>Enumerates a copy, so a group can be ungrouped while the shapes are walked.</summary>
-        public IEnumerator GetEnumerator()
-        {
-            return list.ToList().GetEnumerator();
-        }
-
-        internal void Replace(Shape group, IEnumerable<Shape> items)
-        {
-            int i = list.IndexOf(group);
-            list.RemoveAt(i);
-            list.InsertRange(i, items);
         }
     }
 

@@ -296,28 +296,12 @@ namespace Microsoft.Office.Interop.Word
     }
 
     /// <summary>The floating shapes of the document (anchored drawings).</summary>
-    public class Shapes : IEnumerable
+    public class Shapes : ShapeView<Shape>
     {
-        private readonly List<Shape> list;
-
         internal Shapes(Document doc)
         {
-            list = doc.Body.Descendants<DW.Anchor>().Select(a => new Shape(doc, this, a.Descendants().FirstOrDefault(
-                e => e is Wps.WordprocessingShape || e is Wpg.WordprocessingGroup), a.GetFirstChild<DW.DocProperties>().Name))
-                .ToList();
-        }
-
-        /// <summary>Enumerates a copy, so a group can be ungrouped while the shapes are walked.</summary>
-        public IEnumerator GetEnumerator()
-        {
-            return list.ToList().GetEnumerator();
-        }
-
-        internal void Replace(Shape group, IEnumerable<Shape> items)
-        {
-            int i = list.IndexOf(group);
-            list.RemoveAt(i);
-            list.InsertRange(i, items);
+            Items.AddRange(doc.Body.Descendants<DW.Anchor>().Select(a => new Shape(doc, this, a.Descendants().FirstOrDefault(
+                e => e is Wps.WordprocessingShape || e is Wpg.WordprocessingGroup), a.GetFirstChild<DW.DocProperties>().Name)));
         }
     }
 

@@ -28,6 +28,13 @@ namespace DraroTec.Tests
             return result;
         }
 
+        private ExcelResultForm SearchShapes(EditExMain main, string key, out List<string> hits)
+        {
+            ConditionForm condition = Ui.NewCondition(main, key, dir);
+            Ui.Get<RadioButton>(condition, "rbShape").Checked = true;
+            return Search(main, condition, out hits);
+        }
+
         private static List<string> Hits(ExcelResultForm result)
         {
             return Ui.Get<DataGridView>(result, "grdResult").Rows.Cast<DataGridViewRow>()
@@ -159,10 +166,8 @@ namespace DraroTec.Tests
             Ui.Run(() =>
             {
                 EditExMain main = Ui.StartMain();
-                ConditionForm condition = Ui.NewCondition(main, "hello", dir);
-                Ui.Get<RadioButton>(condition, "rbShape").Checked = true;
                 List<string> hits;
-                ExcelResultForm result = Search(main, condition, out hits);
+                ExcelResultForm result = SearchShapes(main, "hello", out hits);
                 Assert.Equal(new[]
                 {
                     "a.xlsx/Data/TextBox 1=Box text hello", "a.xlsx/Data/Rectangle 2=Shape hello",
@@ -227,10 +232,8 @@ namespace DraroTec.Tests
             Ui.Run(() =>
             {
                 EditExMain main = Ui.StartMain();
-                ConditionForm condition = Ui.NewCondition(main, "hello", dir);
-                Ui.Get<RadioButton>(condition, "rbShape").Checked = true;
                 List<string> hits;
-                ExcelResultForm result = Search(main, condition, out hits);
+                ExcelResultForm result = SearchShapes(main, "hello", out hits);
                 Ui.Get<TextBox>(result, "txtReplaceAfter").Text = "Bye";
                 Ui.Click(result, "btnReplace");
                 using (new Ui.Dialogs(DialogResult.Yes, DialogResult.OK))
@@ -242,10 +245,8 @@ namespace DraroTec.Tests
             Ui.Run(() =>
             {
                 EditExMain main = Ui.StartMain();
-                ConditionForm condition = Ui.NewCondition(main, "bye", dir);
-                Ui.Get<RadioButton>(condition, "rbShape").Checked = true;
                 List<string> hits;
-                Search(main, condition, out hits);
+                SearchShapes(main, "bye", out hits);
                 Assert.Equal(new[]
                 {
                     "a.xlsx/Data/TextBox 1=Box text Bye", "a.xlsx/Data/Rectangle 2=Shape Bye",
@@ -297,9 +298,7 @@ namespace DraroTec.Tests
                     grid.CurrentCell = grid[DraroTecConst.RESULT_GRID_COL_NAME.PATH_NAME, 1];
                     Ui.Click(result, "editToolStripMenuItem");
 
-                    ConditionForm condition = Ui.NewCondition(main, "grouped", dir);
-                    Ui.Get<RadioButton>(condition, "rbShape").Checked = true;
-                    result = Search(main, condition, out hits);
+                    result = SearchShapes(main, "grouped", out hits);
                     Ui.Click(result, "editToolStripMenuItem");
                     main.Close();
                 });
