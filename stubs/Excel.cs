@@ -530,21 +530,17 @@ namespace Microsoft.Office.Interop.Excel
             set { shape.SetText(value); }
         }
 
-        internal void Apply(Action<IFont> change)
+        /// <summary>Gives the span a new font with the colour and strikethrough set so far.</summary>
+        internal void Apply(byte[] rgb, bool? strike)
         {
-            IWorkbook book = range.Book;
             var text = (XSSFRichTextString)range.RichText;
-            for (int i = start - 1; i < start - 1 + length && i < text.Length; i++)
+            var font = (XSSFFont)range.Book.CreateFont();
+            if (rgb != null)
             {
-                IFont font = book.CreateFont();
-                IFont now = text.GetFontAtIndex(i);
-                if (now != null)
-                {
-                    font.CloneStyleFrom(now);
-                }
-                change(font);
-                text.ApplyFont(i, i + 1, font);
+                font.SetColor(new XSSFColor(rgb));
             }
+            font.IsStrikeout = strike == true;
+            text.ApplyFont(start - 1, Math.Min(start - 1 + length, text.Length), font);
             range.SetRichText(text);
         }
     }
@@ -552,6 +548,8 @@ namespace Microsoft.Office.Interop.Excel
     public class Font
     {
         private readonly Characters characters;
+        private byte[] rgb;
+        private bool? strike;
 
         internal Font(Characters characters)
         {
@@ -564,14 +562,18 @@ namespace Microsoft.Office.Interop.Excel
             set
             {
                 int ole = Convert.ToInt32(value);
-                var rgb = new[] { (byte)(ole & 0xFF), (byte)((ole >> 8) & 0xFF), (byte)((ole >> 16) & 0xFF) };
-                characters.Apply(font => ((XSSFFont)font).SetColor(new XSSFColor(rgb)));
+                rgb = new[] { (byte)(ole & 0xFF), (byte)((ole >> 8) & 0xFF), (byte)((ole >> 16) & 0xFF) };
+                characters.Apply(rgb, strike);
             }
         }
 
         public object Strikethrough
         {
-            set { characters.Apply(font => font.IsStrikeout = Convert.ToBoolean(value)); }
+            set
+            {
+                strike = Convert.ToBoolean(value);
+                characters.Apply(rgb, strike);
+            }
         }
     }
 

@@ -97,5 +97,30 @@ namespace DraroTec.Tests
             Assert.Equal(4, sheets[0].lineWidth.Count);
             Assert.Equal(0, sheets[1].rowCnt);
         }
+
+        [Fact]
+        public void ExcelOutputGivesEachCharacterOfTheFontColumnItsColourAndStrike()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "drarotec-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("DRAROTEC_EXCEL_OUT", dir);
+            var font = new info.valdarix.Common.data.FontText();
+            font.AddChar("a", System.Drawing.Color.Red, false);
+            font.AddChar("b", System.Drawing.Color.Black, true);
+
+            var api = new XlsApi();
+            api.OpenExcelApplication();
+            api.NewAddWorkbookForSearchResultWithFont(new[,] { { "No.", "Value" }, { "1", "ab" } }, 1,
+                new System.Collections.Generic.List<info.valdarix.Common.data.FontText> { font }, new System.Collections.Generic.List<int> { 35, 70 });
+            api.ReleaseObject();
+
+            var book = (XSSFWorkbook)Ui.Open(Path.Combine(dir, "Book1.xlsx"));
+            var text = (XSSFRichTextString)book.GetSheetAt(0).GetRow(1).GetCell(1).RichStringCellValue;
+            Assert.Equal("ab", text.String);
+            Assert.Equal(new byte[] { 255, 0, 0 }, ((XSSFFont)text.GetFontAtIndex(0)).GetXSSFColor().RGB);
+            Assert.False(text.GetFontAtIndex(0).IsStrikeout);
+            Assert.True(text.GetFontAtIndex(1).IsStrikeout);
+            Assert.Equal(10 * 256, book.GetSheetAt(0).GetColumnWidth(1));
+        }
     }
 }

@@ -36,7 +36,7 @@ namespace info.valdarix.DraroTec.data
 
         #region -- インスタンスの取得
 
-        //Instanceメソッド経由で新規インスタンスを作成し、メッセージを出力する
+        //Instanceメソッド経由で唯一のインスタンスを取得する
         public static ProgressStatus Instance()
         {
             return thisInstance;
