@@ -103,11 +103,6 @@ namespace Microsoft.Office.Interop.Word
 
         public string FullName { get; private set; }
 
-        public string Name
-        {
-            get { return Path.GetFileName(FullName); }
-        }
-
         internal W.Body Body
         {
             get { return package.MainDocumentPart.Document.Body; }
