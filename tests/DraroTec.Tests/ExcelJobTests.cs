@@ -58,8 +58,12 @@ namespace DraroTec.Tests
                 main.topFrm.Close();
                 Assert.Equal(0, tabs.TabPages.Count);
                 Assert.True(topMenu.Enabled);
+                Ui.Click(main, "New_MenuItem");
+                Ui.Click(main, "New_MenuItem");
+                Assert.Equal(new[] { "検索条件", "検索条件(2)" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Equal(1, tabs.SelectedIndex);
                 topMenu.PerformClick();
-                Assert.Equal("トップページ", tabs.TabPages[0].Text);
+                Assert.Equal("トップページ", tabs.TabPages[2].Text);
 
                 Ui.Click(main, "VersionMenuItem");
                 Form version = Application.OpenForms.Cast<Form>().Single(f => f is VersionForm);

@@ -781,7 +781,10 @@ namespace info.valdarix.DraroTec.forms
             this.cndFrms.Add(conditionForm.windowId, conditionForm);
 
             conditionForm.MdiParent = this;
+            // Unhooked as in DeleteTabPages: a first page is selected on adding, before any child is active.
+            this.tabMainCtl.SelectedIndexChanged -= new EventHandler(this.tabMainCtl_SelectedIndexChanged);
             string pageNm = AddTabPages(conditionForm.windowId, DraroTecConst.TEXT.SEARCH_CONDITION);
+            this.tabMainCtl.SelectedIndexChanged += new EventHandler(this.tabMainCtl_SelectedIndexChanged);
             conditionForm.Text = pageNm;
             conditionForm.Show();
 
