@@ -75,7 +75,7 @@ namespace DraroTec.Tests
         }
 
         [Fact]
-        public void SearchRefusesAMissingKeyThenAMissingFolder()
+        public void SearchRefusesAMissingKeyThenAMissingFolderAndTellsOfABadPattern()
         {
             Ui.Run(() =>
             {
@@ -84,7 +84,11 @@ namespace DraroTec.Tests
                 {
                     Ui.Click(Ui.NewCondition(main, "", dir), "btnSearch");
                     Ui.Click(Ui.NewCondition(main, "hello", Path.Combine(dir, "none")), "btnSearch");
-                    Assert.Equal(new[] { "検索条件が指定されていません。", "検索フォルダが存在しません。" }, dialogs.Texts);
+                    ConditionForm condition = Ui.NewCondition(main, "(", dir);
+                    Ui.Get<CheckBox>(condition, "chkRegex").Checked = true;
+                    Ui.Click(condition, "btnSearch");
+                    Assert.Equal(new[] { "検索条件が指定されていません。", "検索フォルダが存在しません。" }, dialogs.Texts.Take(2));
+                    Assert.StartsWith("データが読み込みできませんでした。[", dialogs.Texts[2]);
                 }
                 Assert.Empty(main.rstFrms);
                 main.Close();
@@ -96,6 +100,7 @@ namespace DraroTec.Tests
         [InlineData("hello", "chkUpperLower", "a.xlsx/Data/B1=hello|a.xlsx/Second/B2=second hello")]
         [InlineData("hello", "chkEq", "a.xlsx/Data/B1=hello")]
         [InlineData("^h.*d$", "chkRegex", "a.xlsx/Data/A1=Hello World|a.xlsx/Data/C4=HelloWorld")]
+        [InlineData("^H.*D$", "chkRegex", "a.xlsx/Data/A1=Hello World|a.xlsx/Data/C4=HelloWorld")]
         [InlineData("1,234", "chkText", "a.xlsx/Data/B3=1,234")]
         [InlineData("1,234", "", "")]
         public void TextSearchFollowsItsOptions(string key, string option, string expected)
@@ -120,6 +125,7 @@ namespace DraroTec.Tests
         [InlineData("数値", "forty", "", "", "", "", "")]
         [InlineData("日付", "", "2024", "5", "6", "", "a.xlsx/Data/A4=2024/5/6")]
         [InlineData("日付", "", "2024", "5", "7", "", "")]
+        [InlineData("日付", "", "", "5", "1", "", "a.xlsx/Data/D3=45413")]
         [InlineData("日付", "", "", "", "", "13:45", "a.xlsx/Data/B4=13:45")]
         public void NumberAndDateSearchMatchTheCellValue(string type, string key, string year, string month, string day, string time, string expected)
         {
@@ -194,7 +200,12 @@ namespace DraroTec.Tests
                 ExcelResultForm result = Search(main, Ui.NewCondition(main, "hello", dir), out hits);
                 var grid = Ui.Get<DataGridView>(result, "grdResult");
 
+                // An empty search string replaces nothing.
                 Ui.Get<TextBox>(result, "txtReplaceAfter").Text = "Bye";
+                Ui.Get<TextBox>(result, "txtReplaceBefore").Text = "";
+                Ui.Click(result, "btnReplace");
+                Assert.Equal("hello", grid[DraroTecConst.RESULT_GRID_COL_NAME.EDIT_VALUE, 1].Value);
+                Ui.Get<TextBox>(result, "txtReplaceBefore").Text = "hello";
                 Ui.Click(result, "btnReplace");
                 Assert.Equal("True", grid[DraroTecConst.RESULT_GRID_COL_NAME.SELECT, 1].Value.ToString());
                 Assert.Equal("False", grid[DraroTecConst.RESULT_GRID_COL_NAME.SELECT, 0].Value.ToString());
@@ -226,6 +237,27 @@ namespace DraroTec.Tests
                 Assert.Equal("changed outside", book.GetSheet("Second").GetRow(1).GetCell(1).StringCellValue);
                 Assert.Equal("Bye", grid[DraroTecConst.RESULT_GRID_COL_NAME.VALUE, 1].Value);
                 Assert.Equal(Color.LightGray, grid[DraroTecConst.RESULT_GRID_COL_NAME.VALUE, 1].Style.BackColor);
+                main.Close();
+            });
+        }
+
+        [Fact]
+        public void UpdateThatFailsSaysSoBeforeItsCount()
+        {
+            Ui.Run(() =>
+            {
+                EditExMain main = Ui.StartMain();
+                List<string> hits;
+                ExcelResultForm result = Search(main, Ui.NewCondition(main, "hello", dir), out hits);
+                Ui.Get<TextBox>(result, "txtReplaceAfter").Text = "Bye";
+                Ui.Click(result, "btnReplace");
+                File.Delete(Path.Combine(dir, "a.xlsx"));
+                using (var dialogs = new Ui.Dialogs(DialogResult.Yes))
+                {
+                    Ui.Click(result, "btnUpdate");
+                    Assert.Equal(3, dialogs.Texts.Count);
+                    Assert.Equal("更新がキャンセルされました。", dialogs.Texts[2]);
+                }
                 main.Close();
             });
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using NPOI.XSSF.UserModel;
 using info.valdarix.DraroTec.api;
@@ -70,7 +71,7 @@ namespace DraroTec.Tests
         }
 
         [Fact]
-        public void SheetIsReadFromA1ZeroBasedAndTrimmedToTheLastUsedCell()
+        public void SheetsAreListedAndReadFromA1ZeroBasedAndTrimmedToTheLastUsedCell()
         {
             string path = Path.Combine(Path.GetTempPath(), "drarotec-" + Guid.NewGuid().ToString("N") + ".xlsx");
             var book = new XSSFWorkbook();
@@ -82,12 +83,17 @@ namespace DraroTec.Tests
             {
                 book.Write(stream);
             }
+            AddChartSheet(path);
 
             var api = new XlsApi();
             api.OpenExcelApplication();
+            var none = api.GetSheetDataList(path + ".none", "false");
             var sheets = api.GetSheetDataList(path, "false");
+            var names = api.GetSheetNameList(path);
             api.CloseExcelApplication();
 
+            Assert.Empty(none);
+            Assert.Equal(new[] { "S", "Empty", "Chart1" }, names);
             Assert.Equal(new[] { "S", "Empty" }, sheets.Select(x => x.Name));
             object[,] data = sheets[0].rngData;
             Assert.Equal(new[] { 5, 4 }, new[] { data.GetLength(0), data.GetLength(1) });
@@ -96,6 +102,36 @@ namespace DraroTec.Tests
             Assert.Null(data[0, 0]);
             Assert.Equal(4, sheets[0].lineWidth.Count);
             Assert.Equal(0, sheets[1].rowCnt);
+        }
+
+        /// <summary>Adds the chart sheet "Chart1" after the sheets of an .xlsx.</summary>
+        private static void AddChartSheet(string path)
+        {
+            using (var zip = new ZipArchive(File.Open(path, FileMode.Open), ZipArchiveMode.Update))
+            {
+                Insert(zip, "[Content_Types].xml", "</Types>", "<Override PartName=\"/xl/chartsheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.chartsheet+xml\"/>");
+                Insert(zip, "xl/_rels/workbook.xml.rels", "</Relationships>", "<Relationship Id=\"rIdChart\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/chartsheet\" Target=\"chartsheets/sheet1.xml\"/>");
+                Insert(zip, "xl/workbook.xml", "</sheets>", "<sheet name=\"Chart1\" sheetId=\"3\" r:id=\"rIdChart\"/>");
+                using (var writer = new StreamWriter(zip.CreateEntry("xl/chartsheets/sheet1.xml").Open()))
+                {
+                    writer.Write("<chartsheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"/>");
+                }
+            }
+        }
+
+        private static void Insert(ZipArchive zip, string name, string before, string text)
+        {
+            ZipArchiveEntry entry = zip.GetEntry(name);
+            string xml;
+            using (var reader = new StreamReader(entry.Open()))
+            {
+                xml = reader.ReadToEnd();
+            }
+            entry.Delete();
+            using (var writer = new StreamWriter(zip.CreateEntry(name).Open()))
+            {
+                writer.Write(xml.Replace(before, text + before));
+            }
         }
 
         [Fact]

@@ -148,9 +148,10 @@ namespace DraroTec.Tests
         }
 
         /// <summary>
-        /// dir/a.xlsx: sheet Data (A1 "Hello World", B1 "hello", B3 1234 as "#,##0", C3 42, A4 2024/5/6,
-        /// B4 13:45, C4 "HelloWorld"; text box "TextBox 1", rectangle "Rectangle 2", group "Group 3" of
-        /// "TextBox 4" and "Rectangle 5") and sheet Second (B2 "second hello");
+        /// dir/a.xlsx: sheet Data (A1 "Hello World", B1 "hello", B3 1234 as "#,##0", C3 42, D3 45413 (the
+        /// serial of 2024/5/1, unformatted), A4 2024/5/6, B4 13:45, C4 "HelloWorld"; text box "TextBox 1",
+        /// rectangle "Rectangle 2", group "Group 3" of "TextBox 4" and "Rectangle 5") and sheet Second (B2
+        /// "second hello");
         /// dir/sub/b.xls: sheet Old (A1 "HELLO again", B1 42, a text box "xls box hello").
         /// </summary>
         public static string MakeWorkbooks()
@@ -166,6 +167,7 @@ namespace DraroTec.Tests
             row = sheet.CreateRow(2);
             Format(row.CreateCell(1), 1234, "#,##0");
             row.CreateCell(2).SetCellValue(42);
+            row.CreateCell(3).SetCellValue(45413);
             row = sheet.CreateRow(3);
             Format(row.CreateCell(0), new DateTime(2024, 5, 6).ToOADate(), "yyyy/m/d");
             Format(row.CreateCell(1), 13.75 / 24, "h:mm");

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Windows.Forms;
 using info.valdarix.Common.UI.forms;
 #pragma warning disable CS1591
 
@@ -37,8 +38,9 @@ namespace info.valdarix.Common.api
             LogUtil.Debug("★BgWorker_ShowWait", false);
             waitForm = new WaitForm(title, bgWorker, startMsg, arg);
             // ShowDialog blocks the caller until the dialog is closed, which RunWorkerCompleted
-            // does.
+            // does. A closed modal dialog is not disposed by itself.
             waitForm.ShowDialog();
+            waitForm.Dispose();
         }
 
         public void StartWorker(string  title, string startMsg, object arg = null)
@@ -64,6 +66,12 @@ namespace info.valdarix.Common.api
             LogUtil.Debug("★BgWorker_RunWorkerCompleted", false);
             // Closing the dialog is what releases the ShowDialog call in StartWorker.
             waitForm.Close();
+            // An error in the work is shown, so what the caller reports next is not taken for a
+            // full run.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
          
         }
 

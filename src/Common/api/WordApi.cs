@@ -359,7 +359,8 @@ namespace info.valdarix.Common.api
                     this._osp = (Shape)ie.Current;
 
                     if (this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoTextBox ||
-                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoAutoShape) {
+                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoAutoShape ||
+                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoCallout) {
                         if (this._osp.Name == shapeName) {
                             TextFrame tf = this._osp.TextFrame;
                             if (tf.HasText != 0) {
@@ -423,7 +424,8 @@ namespace info.valdarix.Common.api
                     this._osp = (Shape)ie.Current;
 
                     if (this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoTextBox ||
-                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoAutoShape) {
+                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoAutoShape ||
+                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoCallout) {
                         if (this._osp.Name == shapeName) {
                             TextFrame tf = this._osp.TextFrame;
                             if (tf.HasText != 0) {
@@ -606,6 +608,13 @@ namespace info.valdarix.Common.api
                 {
                     str = ch.ToString() + str;
                 }
+            }
+
+            // A text made only of these characters, such as an empty paragraph's mark, belongs to
+            // the right run alone, so the mark is not written twice.
+            if (isLeft && str.Length == chars.Length)
+            {
+                str = string.Empty;
             }
 
             return str;

@@ -267,8 +267,8 @@ namespace info.valdarix.Common.data
         /// </summary>
         public void AnalyzeDispPosition()
         {
-            // Call this after lineCnt, rowCnt, lineWidth and rowHeight are set and before turning
-            // IsUnDispNoTarget on, since the collapsed getters read the maps it builds.
+            // Call this after lineCnt, rowCnt, lineWidth and rowHeight are set. It reads the raw
+            // counts and widths, since the collapsed getters read the maps it builds.
             int dispIdx = 0;
 
             // 列情報の解析
@@ -277,10 +277,10 @@ namespace info.valdarix.Common.data
 
             // Example: widths {10, 0, 12} give ExcelLineIdxMap {0, 2} and DispLineIdxMap {0,
             // NO_DATA, 1}.
-            for (int i = 0; i < lineCnt; ++i)
+            for (int i = 0; i < m_lineCnt; ++i)
             {
                 // lineWidth must hold at least lineCnt entries or the index throws.
-                if (lineWidth[i] == 0)
+                if (m_lineWidth[i] == 0)
                 {
                     DispLineIdxMap.Add(NO_DATA);
                     continue;
@@ -295,7 +295,7 @@ namespace info.valdarix.Common.data
             ExcelRowIdxMap = new List<int>();
             DispRowIdxMap = new List<int>();
 
-            for (int i = 0; i < rowCnt; ++i)
+            for (int i = 0; i < m_rowCnt; ++i)
             {
                 // Unlike columns, a null rowHeight is allowed and then every row counts as shown.
                 if (rowHeight != null && rowHeight[i] == 0)

@@ -92,9 +92,9 @@ namespace info.valdarix.DraroTec.api
                         if (opt.Target.IsText == true)
                         {
                             List<string> slines = wdApi.GetString();
-                            // Continue moves to the next file, so the shape search below does not
-                            // run for this file.
-                            if (slines == null || slines.Count == 0)
+                            // With no paragraph text and no shape target, the file is closed and
+                            // skipped; with a shape target, its shapes are still searched below.
+                            if ((slines == null || slines.Count == 0) && opt.Target.IsShape == false)
                             {
                                 wdApi.CloseWord();
                                 continue;
@@ -158,6 +158,8 @@ namespace info.valdarix.DraroTec.api
             catch (Exception excp)
             {
                 LogUtil.Error(excp.Message);
+                // A failed search shows no results, not the part found before the error.
+                results = null;
                 throw excp;
             }
             finally

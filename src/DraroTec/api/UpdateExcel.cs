@@ -149,7 +149,7 @@ namespace info.valdarix.DraroTec.api
                             {
                                 Console.WriteLine(GarlariaConst.MESSAGE.E0019 + " cell[" + row.Value + "]: now[" + excelCellData.Text + "]");
                                 string msgText = string.Format( GarlariaConst.MESSAGE.I0019, kind, excelCellData.Text, row.EditValue );
-                                DialogResult result = MessageBox.Show( msgText, GarlariaConst.MESSAGE.E0019, MessageBoxButtons.YesNo,
+                                DialogResult result = MessageBox.Show( msgText, GarlariaConst.MESSAGE.E0019, MessageBoxButtons.YesNoCancel,
                                                            MessageBoxIcon.Warning,
                                                            MessageBoxDefaultButton.Button2 );
                                 if ( result == DialogResult.No )

@@ -114,7 +114,7 @@ namespace info.valdarix.DraroTec.api
 
                                 string msg2 = string.Format(Common.data.GarlariaConst.MESSAGE.I0019, msg, editStr, sData.EditValue);
                                 // The default button is No, so pressing Enter skips the overwrite.
-                                DialogResult rslt = MessageBox.Show(msg2, Common.data.GarlariaConst.MESSAGE.E0019, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+                                DialogResult rslt = MessageBox.Show(msg2, Common.data.GarlariaConst.MESSAGE.E0019, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
                                 if(rslt== DialogResult.No)
                                 {
                                     // A skipped row is neither written, counted in ResultCnt, nor

@@ -420,20 +420,22 @@ namespace info.valdarix.DraroTec.api
             {
                 // One width is recorded per returned column, in column order starting from
                 // startLine.
-                double width = myWorkSheet.UsedRange[1, i].Width;
+                double width = myWorkSheet.Cells[1, i].Width;
                 sheetData.lineWidth.Add(width);
             }
 
             if (rngActive != null)
             {
-                // The sheet and used range are released here, but the fields still hold them.
-                // ReleaseObject later checks these same fields.
+                // The sheet and used range are released here, and the fields are cleared so that
+                // ReleaseObject does not release them again.
                 GarlariaUtil.ReleaseComObject(rngActive);
+                rngActive = null;
             }
 
             if (myWorkSheet != null)
             {
                 GarlariaUtil.ReleaseComObject(myWorkSheet);
+                myWorkSheet = null;
             }
 
             TimeSpan ts = DateTime.Now - startTime;
@@ -600,43 +602,51 @@ namespace info.valdarix.DraroTec.api
         }
 
         /// <summary>
-        /// Every held COM reference is released, children before the workbook and the application.
-        /// GC.Collect then clears wrappers still waiting for finalization so the application
-        /// process can exit.
+        /// Every held COM reference is released, children before the workbook and the application,
+        /// and its field is cleared, so a second call releases nothing twice. isReleaseApp false
+        /// keeps the application for CloseExcelApplication. GC.Collect then clears wrappers still
+        /// waiting for finalization so the application process can exit.
         /// </summary>
-        public void ReleaseObject()
+        public void ReleaseObject(bool isReleaseApp = true)
         {
             if (oShape != null)
             {
                 GarlariaUtil.ReleaseComObject(oShape);
+                oShape = null;
             }
             if (oShapes != null)
             {
                 GarlariaUtil.ReleaseComObject(oShapes);
+                oShapes = null;
             }
 
             if (rngActive != null)
             {
                 GarlariaUtil.ReleaseComObject(rngActive);
+                rngActive = null;
             }
             if (rngCell != null)
             {
                 GarlariaUtil.ReleaseComObject(rngCell);
+                rngCell = null;
             }
             if (myWorkSheet != null)
             {
                 GarlariaUtil.ReleaseComObject(myWorkSheet);
+                myWorkSheet = null;
             }
 
 
             if (myWorkbook != null)
             {
                 GarlariaUtil.ReleaseComObject(myWorkbook);
+                myWorkbook = null;
             }
 
-            if (myExcelApp != null)
+            if (isReleaseApp && myExcelApp != null)
             {
                 GarlariaUtil.ReleaseComObject(myExcelApp);
+                myExcelApp = null;
             }
             GC.Collect();
         }
@@ -656,17 +666,23 @@ namespace info.valdarix.DraroTec.api
                 for (int i = 0; i < sheetCnt; i++)
                 {
                     //内部のインデックスはindex+1で振られていることに注意
-                    myWorkSheet = (Worksheet)myWorkbook.Sheets[i + 1];
+                    // A chart sheet is no Worksheet, so its name is read from the sheet itself.
+                    myWorkSheet = myWorkbook.Sheets[i + 1] as Worksheet;
 
-                    rngSheetNames.Add(myWorkSheet.Name);
+                    rngSheetNames.Add(myWorkbook.Sheets[i + 1].Name);
 
                     if (myWorkSheet != null)
                     {
                         GarlariaUtil.ReleaseComObject(myWorkSheet);
+                        myWorkSheet = null;
                     }
                 }
 
-                CloseExcel();
+                // A file that could not be opened has no workbook to close.
+                if (sheetCnt >= 0)
+                {
+                    CloseExcel();
+                }
 
                 TimeSpan ts = DateTime.Now - startTime;
                 Console.WriteLine((int)ts.TotalSeconds);
@@ -676,8 +692,9 @@ namespace info.valdarix.DraroTec.api
             finally
             {
                 // The finally block releases the COM objects even when opening or reading throws.
-                // The application is not quit here; that happens only in CloseExcelApplication.
-                ReleaseObject();
+                // The application is neither quit nor released here; that happens only in
+                // CloseExcelApplication.
+                ReleaseObject(false);
             }
         }
 
@@ -706,7 +723,11 @@ namespace info.valdarix.DraroTec.api
                     }
                 }
 
-                CloseExcel();
+                // A file that could not be opened has no workbook to close.
+                if (sheetCnt >= 0)
+                {
+                    CloseExcel();
+                }
 
                 TimeSpan ts = DateTime.Now - startTime;
                 Console.WriteLine((int)ts.TotalSeconds);
@@ -715,7 +736,8 @@ namespace info.valdarix.DraroTec.api
             }
             finally
             {
-                ReleaseObject();
+                // As in GetSheetNameList, the application stays for CloseExcelApplication.
+                ReleaseObject(false);
             }
         }
 

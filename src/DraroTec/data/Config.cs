@@ -1,5 +1,6 @@
 using System;
 using info.valdarix.DraroTec.api;
+using info.valdarix.Common.data.util;
 using System.Drawing;
 using System.Xml;
 using System.IO;
@@ -380,14 +381,14 @@ namespace info.valdarix.DraroTec.data
                 }
                 if (node.Name == XML_BG_COLOR_1)
                 {
-                    // Color.FromName does not throw on an unknown name; it returns a color with
-                    // that name whose ARGB value is zero.
-                    BgColor1 = Color.FromName(node.FirstChild.Value);
+                    // A color name or "R, G, B" is read; an unknown value does not throw and
+                    // gives an empty color.
+                    BgColor1 = GarlariaConfig.Instance().ToColor(node.FirstChild.Value);
                 }
 
                 if (node.Name == XML_BG_COLOR_2)
                 {
-                    BgColor2 = Color.FromName(node.FirstChild.Value);
+                    BgColor2 = GarlariaConfig.Instance().ToColor(node.FirstChild.Value);
                 }
                 if (node.Name == XML_WIDTH_OFFSET)
                 {
@@ -434,12 +435,12 @@ namespace info.valdarix.DraroTec.data
             writer.WriteString(TopPageDispFlg.ToString());
             writer.WriteEndElement();
             writer.WriteStartElement(XML_BG_COLOR_1);
-            // Color.Name gives a known name such as "Aqua" for named colors, but a hex ARGB string
-            // for others, and Color.FromName cannot read that back.
-            writer.WriteString(BgColor1.Name);
+            // A named color is written by its name, such as "Aqua", and any other as "R, G, B", so
+            // ReadConfig reads it back.
+            writer.WriteString(GarlariaConfig.Instance().ToColorForString(BgColor1));
             writer.WriteEndElement();
             writer.WriteStartElement(XML_BG_COLOR_2);
-            writer.WriteString(BgColor2.Name);
+            writer.WriteString(GarlariaConfig.Instance().ToColorForString(BgColor2));
             writer.WriteEndElement();
             writer.WriteStartElement(XML_WIDTH_OFFSET);
             writer.WriteString(WidthOffset.ToString());

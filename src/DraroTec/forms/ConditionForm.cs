@@ -202,6 +202,12 @@ namespace info.valdarix.DraroTec.forms {
             // This blocks until the wait form closes. Its results are read afterwards.
             form.ShowDialog();
             List<SearchResultData> sList = form.results;
+            // A search that failed has no results and has already shown why.
+            if (sList == null)
+            {
+                form.Dispose();
+                return;
+            }
 
             foreach (SearchResultData srd in sList) {
                 Console.WriteLine(srd.ToString());

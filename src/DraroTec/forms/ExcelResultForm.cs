@@ -214,6 +214,7 @@ namespace info.valdarix.DraroTec.forms
                     SolidBrush charForeColorBrush = new SolidBrush(e.CellStyle.ForeColor);
                     if (fontChar.CharColor != e.CellStyle.ForeColor)
                     {
+                        charForeColorBrush.Dispose();
                         charForeColorBrush = new SolidBrush(fontChar.CharColor);
                     }
                     #endregion
@@ -222,6 +223,12 @@ namespace info.valdarix.DraroTec.forms
                     if (charX < rect.X + rect.Width && charY < rect.Y + rect.Height)
                     {
                         e.Graphics.DrawString(fontChar.Character, chFont, charForeColorBrush, charX, charY, drawFormat);
+                    }
+                    // The brush and the strikeout font are made for this character only.
+                    charForeColorBrush.Dispose();
+                    if (chFont != font)
+                    {
+                        chFont.Dispose();
                     }
 
                     // The next x comes from the width of the whole line so far, not from adding up
@@ -232,6 +239,7 @@ namespace info.valdarix.DraroTec.forms
                     Size measureSize = TextRenderer.MeasureText(e.Graphics, texts, font); // 行頭からの文字列の幅で次の描画位置を求める
                     charX = rect.X + measureSize.Width;
                 }                
+                drawFormat.Dispose();
 
                 e.Handled = true;
             }
@@ -585,6 +593,11 @@ namespace info.valdarix.DraroTec.forms
             // by one, and rows whose text now differs get checked.
             string str1 = txtReplaceBefore.Text;
             string str2 = txtReplaceAfter.Text;
+            // An empty search string has nothing to replace.
+            if (str1.Length == 0)
+            {
+                return;
+            }
 
             for (int i = 0; i < grdResult.RowCount; i++)
             {

@@ -488,7 +488,12 @@ namespace info.valdarix.DraroTec.forms
         private void txtAfter_LostFocus(object sender, EventArgs e)
         {
             // rowidx is the row last loaded by SelectSearchValue. The edited text goes back to
-            // that row, not to the row that has focus now.
+            // that row, not to the row that has focus now. With no rows, or after the last row
+            // was deleted, there is no row to write back to.
+            if (this.grdResult.Rows.Count <= this.rowidx)
+            {
+                return;
+            }
             this.grdResult["編集値", this.rowidx].Value = this.txtAfter.Text;
             this.DiffText();
             this.ColorGrid(this.rowidx);
@@ -816,6 +821,11 @@ namespace info.valdarix.DraroTec.forms
         {
             string beforeWord = this.txtReplaceBefore.Text;
             string afterWord = this.txtReplaceAfter.Text;
+            // An empty search string has nothing to replace.
+            if (beforeWord.Length == 0)
+            {
+                return;
+            }
 
             for (int i = 0; i < this.grdResult.RowCount; i++)
             {

@@ -28,7 +28,7 @@ namespace info.valdarix.DraroTec.forms
         public List<SearchResultData> results;
 
         // 2010/02/23 時分秒検索用に基準日付を定義 ADD START
-        DateTime BaseDate = new DateTime(1900, 1, 1, 0, 0, 0);
+        DateTime BaseDate = new DateTime(1899, 12, 30, 0, 0, 0);
         // 2010/02/23 時分秒検索用に基準日付を定義 ADD END
 
         /// <summary>
@@ -83,10 +83,11 @@ namespace info.valdarix.DraroTec.forms
             SearchOpt searchOpt = (SearchOpt)e.Argument;
             Regex r = null;
 
-            // The pattern is built once per run and reused for every cell and shape.
+            // The pattern is built once per run and reused for every cell and shape. Without
+            // IsUpperAndLower it ignores case, like the plain search.
             if (searchOpt.IsRegex)
             {
-                r = new Regex(searchOpt.SearchKey);
+                r = new Regex(searchOpt.SearchKey, searchOpt.IsUpperAndLower ? RegexOptions.None : RegexOptions.IgnoreCase);
             }
             string[] files = GetFilesMostDeep(searchOpt.SearchDir, searchOpt);
             // Progress is measured in files, so GetParcent works from NowCnt against this total.
@@ -204,8 +205,8 @@ namespace info.valdarix.DraroTec.forms
 
                                         if (searchOpt.IsRegex)
                                         {
-                                            // This matches the raw pattern against srcVal, which
-                                            // is lower-cased when IsUpperAndLower is false.
+                                            // srcVal is lower-cased when IsUpperAndLower is
+                                            // false, and the pattern then ignores case.
                                             Match m = r.Match(srcVal);
                                             if (m.Success)
                                             {
@@ -240,7 +241,7 @@ namespace info.valdarix.DraroTec.forms
             catch (Exception ex)
             {
                 LogUtil.Error(ex.Message);
-                // The exception goes on to RunWorkerCompleted, which still closes the form.
+                // The exception goes on to RunWorkerCompleted, which shows it and closes the form.
                 throw ex;
             }
             finally
@@ -522,7 +523,12 @@ namespace info.valdarix.DraroTec.forms
         private void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Runs on success, cancel and error alike, so the dialog always closes when the worker
-            // ends.
+            // ends. An error is shown and leaves no results, so no result tab opens.
+            if (e.Error != null)
+            {
+                results = null;
+                MessageBox.Show(string.Format(DraroTecConst.MESSAGE.E0023, e.Error.Message));
+            }
             this.Close();
         }
 

@@ -216,7 +216,7 @@ namespace info.valdarix.DraroTec.forms
                             msg += "\n更新する値=\n[" + res.EditValue + "]";
 
                             DialogResult rs = MessageBox.Show(msg, "排他エラー",
-                            MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
+                            MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning,
                             MessageBoxDefaultButton.Button2);
 
                             // No or Cancelなら処理を中断する
@@ -293,6 +293,12 @@ namespace info.valdarix.DraroTec.forms
         {
             //まずは自分を閉じる
             this.Close();
+            // An error in the work is shown, so the count the caller reports next is not taken
+            // for a full run.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
         }
 
         ///-------------------------------------------------------------------

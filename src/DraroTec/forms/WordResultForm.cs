@@ -399,9 +399,13 @@ namespace info.valdarix.DraroTec.forms
             String before = txtReplaceBefore.Text;
             String after = txtReplaceAfter.Text;
             // Every row is replaced, not only ticked ones. The replacement is ordinal and
-            // case-sensitive, and every occurrence is replaced. An empty search string makes
-            // String.Replace throw. SetGridColor then ticks each row that now differs from its
-            // original text.
+            // case-sensitive, and every occurrence is replaced. An empty search string has nothing
+            // to replace. SetGridColor then ticks each row that now differs from its original
+            // text.
+            if (before.Length == 0)
+            {
+                return;
+            }
             for (int i = 0; i < this.dataGridView1.RowCount; i++)
             {
                 String beforeTxt = this.dataGridView1[DraroTecConst.RESULT_GRID_COL_NAME.EDIT_VALUE, i].Value.ToString();
