@@ -130,46 +130,46 @@ namespace info.valdarix.DraroTec.data
             GarlariaConfig.Instance().settings.Add(new SettingData("WordResultFrColor", "White"));
 
             //ListBoxの入れ替え順登録
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(28, "Lang", 2, 0));
-            // The first argument rises with each entry and skips ahead after the keys that take 3,
-            // 10. For example, it goes from 31 for ExcelSearchFile to 35 for ExcelSearchDir, and
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(28, "Lang", SettingOrder.NORMAL, 0));
+            // The first argument rises with each entry and skips ahead after the history lists. For
+            // example, it goes from 31 for ExcelSearchFile to 35 for ExcelSearchDir, and
             // from 46 to 50 on the Word side.
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(29, "ExcelSearchTypeIdx", 2, 0));
-            // Keys registered with 3, 10 are the history lists. Their getters below also ask
-            // GetListItem for 10 entries, so these two numbers should be changed together.
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(30, "ExcelSearchString", 3, 10));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(31, "ExcelSearchFile", 3, 10));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(35, "ExcelSearchDir", 3, 10));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(36, "ExcelSearchSubDir", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(37, "ExcelSearchRegex", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(38, "ExcelSearchUpperLower", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(39, "ExcelSearchAllEqual", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(40, "ExcelSearchText", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(41, "ExcelSearchFont", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(42, "ExcelSearchTargetSheet", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(43, "ExcelSearchTargetCell", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(44, "ExcelSearchTargetShape", 2, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(29, "ExcelSearchTypeIdx", SettingOrder.NORMAL, 0));
+            // Keys registered as SettingOrder.LIST with 10 are the history lists. Their getters below
+            // also ask GetListItem for 10 entries, so the two should be changed together.
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(30, "ExcelSearchString", SettingOrder.LIST, 10));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(31, "ExcelSearchFile", SettingOrder.LIST, 10));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(35, "ExcelSearchDir", SettingOrder.LIST, 10));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(36, "ExcelSearchSubDir", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(37, "ExcelSearchRegex", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(38, "ExcelSearchUpperLower", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(39, "ExcelSearchAllEqual", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(40, "ExcelSearchText", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(41, "ExcelSearchFont", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(42, "ExcelSearchTargetSheet", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(43, "ExcelSearchTargetCell", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(44, "ExcelSearchTargetShape", SettingOrder.NORMAL, 0));
             // The Word history lists use the same 3, 10 registration as the Excel ones, and their
             // getters also request 10 entries.
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(45, "WordSearchString", 3, 10));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(46, "WordSearchFile", 3, 10));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(50, "WordSearchDir", 3, 10));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(51, "WordSearchSubDir", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(52, "WordSearchRegex", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(53, "WordSearchUpperLower", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(54, "WordSearchFont", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(55, "WordSearchTargetText", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(56, "WordSearchTargetShape", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(57, "BgColor1", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(58, "BgColor2", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(59, "ExcelSearchBgColor", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(60, "ExcelSearchFrColor", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(61, "ExcelResultBgColor", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(62, "ExcelResultFrColor", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(63, "WordSearchBgColor", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(64, "WordSearchFrColor", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(65, "WordResultBgColor", 2, 0));
-            GarlariaConfig.Instance().orderList.Add(new SettingOrder(66, "WordResultFrColor", 2, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(45, "WordSearchString", SettingOrder.LIST, 10));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(46, "WordSearchFile", SettingOrder.LIST, 10));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(50, "WordSearchDir", SettingOrder.LIST, 10));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(51, "WordSearchSubDir", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(52, "WordSearchRegex", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(53, "WordSearchUpperLower", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(54, "WordSearchFont", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(55, "WordSearchTargetText", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(56, "WordSearchTargetShape", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(57, "BgColor1", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(58, "BgColor2", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(59, "ExcelSearchBgColor", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(60, "ExcelSearchFrColor", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(61, "ExcelResultBgColor", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(62, "ExcelResultFrColor", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(63, "WordSearchBgColor", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(64, "WordSearchFrColor", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(65, "WordResultBgColor", SettingOrder.NORMAL, 0));
+            GarlariaConfig.Instance().orderList.Add(new SettingOrder(66, "WordResultFrColor", SettingOrder.NORMAL, 0));
         }
 
         /// <summary>

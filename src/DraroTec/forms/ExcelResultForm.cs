@@ -85,11 +85,11 @@ namespace info.valdarix.DraroTec.forms
             IsCellMode = false;
             IsShapeMode = false;
             IsDefaultMode = false;
-            if (searchTarget == 1)
+            if (searchTarget == DraroTecConst.SEARCH_TARGET.SHEET_NAME)
             {
                 IsDefaultMode = true;
             }
-            else if (searchTarget == 2)
+            else if (searchTarget == DraroTecConst.SEARCH_TARGET.CELL)
             {
                 IsCellMode = true;
             }
@@ -98,13 +98,13 @@ namespace info.valdarix.DraroTec.forms
                 IsShapeMode = true;
             }
 
-            if (searchTarget == 1 || searchOpt.IsGetFont)
+            if (searchTarget == DraroTecConst.SEARCH_TARGET.SHEET_NAME || searchOpt.IsGetFont)
             {
                 txtReplaceBefore.Enabled = false;
                 txtReplaceAfter.Enabled = false;
                 btnReplace.Enabled = false;
                 btnUpdate.Enabled = false;
-                if (searchTarget == 1)
+                if (searchTarget == DraroTecConst.SEARCH_TARGET.SHEET_NAME)
                 {
                     txtBefore.Enabled = false;
                     txtAfter.Enabled = false;

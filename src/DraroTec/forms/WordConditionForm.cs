@@ -240,13 +240,13 @@ namespace info.valdarix.DraroTec.forms
                 //メイン画面に表示する
                 if (info.Target.IsText)
                 {
-                    ((EditExMain)this.ParentForm).InitWordResultForm(word.results.ResultsText, info, 3);
+                    ((EditExMain)this.ParentForm).InitWordResultForm(word.results.ResultsText, info, DraroTecConst.SEARCH_TARGET.TEXT);
                 }
                 // This is not an else branch. With both targets checked, two result views open,
                 // one for text and one for shapes, marked by different last arguments.
                 if (info.Target.IsShape)
                 {
-                    ((EditExMain)this.ParentForm).InitWordResultForm(word.results.ResultsShape, info, 4);
+                    ((EditExMain)this.ParentForm).InitWordResultForm(word.results.ResultsShape, info, DraroTecConst.SEARCH_TARGET.SHAPE);
                 }
             }
         }

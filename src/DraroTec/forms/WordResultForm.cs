@@ -53,10 +53,10 @@ namespace info.valdarix.DraroTec.forms
             this.SearchTargetContent = false;
             this.SearchTargetShape = false;
             
-            // A searchTarget of 3 selects paragraph-content mode, and any other value selects
+            // SEARCH_TARGET.TEXT selects paragraph-content mode, and any other value selects
             // shape mode. Exactly one of the two flags is true after this block, and the rest of
             // the form branches on them.
-            if (searchTarget == 3)
+            if (searchTarget == DraroTecConst.SEARCH_TARGET.TEXT)
             {
                 this.SearchTargetContent = true;
             }
