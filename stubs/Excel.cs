@@ -246,7 +246,7 @@ namespace Microsoft.Office.Interop.Excel
                     r1 = Math.Min(r1, row.RowNum + 1);
                     r2 = Math.Max(r2, row.RowNum + 1);
                     c1 = Math.Min(c1, row.FirstCellNum + 1);
-                    c2 = Math.Max(c2, (int)row.LastCellNum);
+                    c2 = Math.Max(c2, row.LastCellNum);
                 }
                 return r2 == 0 ? new Range(this, 1, 1, 1, 1) : new Range(this, r1, c1, r2, c2);
             }

@@ -47,7 +47,7 @@ namespace info.valdarix.Common.api
                 int workNo1 = 0;
                 int workNo2 = 0;
 
-                workNo1 = (int)(line / 26);
+                workNo1 = line / 26;
                 workNo2 = line % 26;
                 if (workNo1 != 0)
                 {
@@ -64,9 +64,9 @@ namespace info.valdarix.Common.api
 
                 // From 702 on it gives three letters. Subtracting 26 makes each block of 676 share
                 // a first letter: 702 → "AAA", 1377 → "AZZ", 1378 → "BAA".
-                workNo1 = ((int)(line - 26) / 676);
+                workNo1 = (line - 26) / 676;
                 workNo2 = (line - 26) % 676;
-                workNo3 = (int)(workNo2 / 26);
+                workNo3 = workNo2 / 26;
                 workNo4 = workNo2 % 26;
                 if (workNo1 != 0)
                 {

@@ -334,7 +334,7 @@ namespace info.valdarix.DraroTec.forms
                 }
             }
             // This is exact double equality, so a stored 0.1+0.2 does not match a key of 0.3.
-            if (val != null && searchOpt.SearchType == DraroTecConst.SEARCH_TYPE.NUMBER && val.GetType() == typeof(Double) && ((Double)searchOpt.SearchKeyNum == (Double)val))
+            if (val != null && searchOpt.SearchType == DraroTecConst.SEARCH_TYPE.NUMBER && val.GetType() == typeof(Double) && (searchOpt.SearchKeyNum == (Double)val))
             {
                 return api.GetCellData(sheetIdx, colIdx, rowIdx);
             }
@@ -403,16 +403,13 @@ namespace info.valdarix.DraroTec.forms
                     // 時分秒
                     Double dv1 = Math.Truncate(dval);
                     Double dv2 = dval - dv1;
-                    DateTime dt = BaseDate.AddDays((double)dv1);
-                    int thh = (int)(Math.Truncate((Double)dv2 * 24));
-                    int tmin = (int)(Math.Truncate((((Double)dv2 * 24) - (Double)thh) * 60));
-                    int tss = (int)Math.Truncate(((((Double)dv2 * 24) - (Double)thh) * 60 - tmin) * 60);
+                    DateTime dt = BaseDate.AddDays(dv1);
+                    int hour = (int)(Math.Truncate(dv2 * 24));
+                    int min = (int)(Math.Truncate(((dv2 * 24) - hour) * 60));
+                    int sec = (int)Math.Truncate((((dv2 * 24) - hour) * 60 - min) * 60);
                     int year = dt.Year;
                     int month = dt.Month;
                     int date = dt.Day;
-                    int hour = thh;
-                    int min = tmin;
-                    int sec = tss;
                     if (searchOpt.SearchYear == null & searchOpt.SearchMonth == null & searchOpt.SearchDate == null
                      & searchOpt.SearchHour == null & searchOpt.SearchMin == null & searchOpt.SearchSec == null)
                     {
