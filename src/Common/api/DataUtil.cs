@@ -44,46 +44,46 @@ namespace info.valdarix.Common.api
             string ret = string.Empty;
             if (line < 702)
             {
-                int workNo1 = 0;
-                int workNo2 = 0;
+                int firstLetter = 0;
+                int secondLetter = 0;
 
-                workNo1 = line / 26;
-                workNo2 = line % 26;
-                if (workNo1 != 0)
+                firstLetter = line / 26;
+                secondLetter = line % 26;
+                if (firstLetter != 0)
                 {
-                    ret += (Char)(65 + workNo1 - 1);
+                    ret += (Char)(65 + firstLetter - 1);
                 }
-                ret += (Char)(65 + workNo2);
+                ret += (Char)(65 + secondLetter);
             }
             else
             {
-                int workNo1 = 0;
-                int workNo2 = 0;
-                int workNo3 = 0;
-                int workNo4 = 0;
+                int firstLetter = 0;
+                int lastTwoLetters = 0;
+                int secondLetter = 0;
+                int thirdLetter = 0;
 
                 // From 702 on it gives three letters. Subtracting 26 makes each block of 676 share
                 // a first letter: 702 → "AAA", 1377 → "AZZ", 1378 → "BAA".
-                workNo1 = (line - 26) / 676;
-                workNo2 = (line - 26) % 676;
-                workNo3 = workNo2 / 26;
-                workNo4 = workNo2 % 26;
-                if (workNo1 != 0)
+                firstLetter = (line - 26) / 676;
+                lastTwoLetters = (line - 26) % 676;
+                secondLetter = lastTwoLetters / 26;
+                thirdLetter = lastTwoLetters % 26;
+                if (firstLetter != 0)
                 {
-                    ret += (Char)(65 + workNo1 - 1);
+                    ret += (Char)(65 + firstLetter - 1);
                 }
-                if (workNo1 != 0 || workNo3 != 0)
+                if (firstLetter != 0 || secondLetter != 0)
                 {
-                    if (workNo1 == 0)
+                    if (firstLetter == 0)
                     {
-                        ret += (Char)(65 + workNo3 - 1);
+                        ret += (Char)(65 + secondLetter - 1);
                     }
                     else
                     {
-                        ret += (Char)(65 + workNo3);
+                        ret += (Char)(65 + secondLetter);
                     }
                 }
-                ret += (Char)(65 + workNo4);
+                ret += (Char)(65 + thirdLetter);
             }
 
             return ret;
@@ -132,30 +132,30 @@ namespace info.valdarix.Common.api
             }
 
             // The same scan by columns, starting from the rightmost.
-            int lint = 0;
+            int line = 0;
             for (int i = l2; i >= l1; i--)
             {
                 for (int j = r1; j <= r2; j++)
                 {
                     if (data[j, i] != null && !string.IsNullOrEmpty(data[j, i].ToString()))
                     {
-                        lint = i;
+                        line = i;
                         break;
                     }
 
                 }
 
-                if (lint != 0)
+                if (line != 0)
                 {
                     // ブレイク
                     break;
                 }
             }
 
-            object[,] wk = new object[row, lint];
+            object[,] wk = new object[row, line];
             for (int i = r1; i <= row; i++)
             {
-                for (int j = l1; j <= lint; j++)
+                for (int j = l1; j <= line; j++)
                 {
                     wk[i - 1, j - 1] = data[i, j];
                 }

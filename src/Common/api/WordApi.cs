@@ -24,8 +24,8 @@ namespace info.valdarix.Common.api
 		private Microsoft.Office.Interop.Word.Application _app = null;
 		private Microsoft.Office.Interop.Word.Document _doc = null;
 		private Microsoft.Office.Interop.Word.Range _rng = null;
-		private Microsoft.Office.Interop.Word.Shapes _sps = null;
-		private Microsoft.Office.Interop.Word.Shape _osp = null;
+		private Microsoft.Office.Interop.Word.Shapes _shapes = null;
+		private Microsoft.Office.Interop.Word.Shape _shape = null;
 		
 		public bool OpenApplication()
 		{
@@ -63,11 +63,11 @@ namespace info.valdarix.Common.api
 		/// </summary>
 		public void ReleaseObject()
 		{
-			if (this._osp != null) {
-				GarlariaUtil.ReleaseComObject(this._osp);
+			if (this._shape != null) {
+				GarlariaUtil.ReleaseComObject(this._shape);
 			}
-			if (this._sps != null) {
-				GarlariaUtil.ReleaseComObject(this._sps);
+			if (this._shapes != null) {
+				GarlariaUtil.ReleaseComObject(this._shapes);
 			}
 			if (this._rng != null) {
 				GarlariaUtil.ReleaseComObject(this._rng);
@@ -205,26 +205,26 @@ namespace info.valdarix.Common.api
             // 移動しているシェイプはグループ化されていないので解除する
             UnGroup();
 
-            this._sps = this._doc.Shapes;
+            this._shapes = this._doc.Shapes;
 
-            System.Collections.IEnumerator ie = this._sps.GetEnumerator();
+            System.Collections.IEnumerator ie = this._shapes.GetEnumerator();
             while (ie.MoveNext()) {
                 try {
-                    this._osp = (Shape)ie.Current;
+                    this._shape = (Shape)ie.Current;
 
-                    LogUtil.Trace("oShape.Name=" + this._osp.Name, false);
-                    LogUtil.Trace("NooShape.Type" + this._osp.Type.ToString(), false);
+                    LogUtil.Trace("oShape.Name=" + this._shape.Name, false);
+                    LogUtil.Trace("NooShape.Type" + this._shape.Type.ToString(), false);
 
                     // Only text boxes, autoshapes and callouts can hold text here; other shape
                     // types are skipped.
-                    if (this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoTextBox ||
-                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoAutoShape ||
-                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoCallout) {
+                    if (this._shape.Type == Microsoft.Office.Core.MsoShapeType.msoTextBox ||
+                        this._shape.Type == Microsoft.Office.Core.MsoShapeType.msoAutoShape ||
+                        this._shape.Type == Microsoft.Office.Core.MsoShapeType.msoCallout) {
                         
-                        if (this._osp.TextFrame.HasText != 0) {
-                            string nm = this._osp.Name;
+                        if (this._shape.TextFrame.HasText != 0) {
+                            string nm = this._shape.Name;
                             
-                            this._rng = this._osp.TextFrame.TextRange;
+                            this._rng = this._shape.TextFrame.TextRange;
                             // FirstOrDefault takes the first of any shapes sharing a name; a shape
                             // with no match gets an empty parent name.
                             ShapeInfo si = siList.Where(x => x.Name == nm).FirstOrDefault();
@@ -232,7 +232,7 @@ namespace info.valdarix.Common.api
                             string parentName = si != null ? si.ParentName : string.Empty;
 
                             // The first argument is always 0 here.
-                            sdl.AddShapeData(0, this._osp.Name, this.ChgTextData_T(this._rng.Text), parentName);
+                            sdl.AddShapeData(0, this._shape.Name, this.ChgTextData_T(this._rng.Text), parentName);
                         }
                     } else {
                         LogUtil.Trace("No TextData", false);
@@ -352,17 +352,17 @@ namespace info.valdarix.Common.api
                 UnGroup();
             }
 
-            this._sps = this._doc.Shapes;
-            System.Collections.IEnumerator ie = this._sps.GetEnumerator();
+            this._shapes = this._doc.Shapes;
+            System.Collections.IEnumerator ie = this._shapes.GetEnumerator();
             while (ie.MoveNext()) {
                 try {
-                    this._osp = (Shape)ie.Current;
+                    this._shape = (Shape)ie.Current;
 
-                    if (this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoTextBox ||
-                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoAutoShape ||
-                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoCallout) {
-                        if (this._osp.Name == shapeName) {
-                            TextFrame tf = this._osp.TextFrame;
+                    if (this._shape.Type == Microsoft.Office.Core.MsoShapeType.msoTextBox ||
+                        this._shape.Type == Microsoft.Office.Core.MsoShapeType.msoAutoShape ||
+                        this._shape.Type == Microsoft.Office.Core.MsoShapeType.msoCallout) {
+                        if (this._shape.Name == shapeName) {
+                            TextFrame tf = this._shape.TextFrame;
                             if (tf.HasText != 0) {
                                 this._rng = tf.TextRange;
 
@@ -417,17 +417,17 @@ namespace info.valdarix.Common.api
         /// <param name="value"></param>
         public void UpdateShapeData(string shapeName, string value)
         {
-            this._sps = this._doc.Shapes;
-            System.Collections.IEnumerator ie = this._sps.GetEnumerator();
+            this._shapes = this._doc.Shapes;
+            System.Collections.IEnumerator ie = this._shapes.GetEnumerator();
             while (ie.MoveNext()) {
                 try {
-                    this._osp = (Shape)ie.Current;
+                    this._shape = (Shape)ie.Current;
 
-                    if (this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoTextBox ||
-                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoAutoShape ||
-                        this._osp.Type == Microsoft.Office.Core.MsoShapeType.msoCallout) {
-                        if (this._osp.Name == shapeName) {
-                            TextFrame tf = this._osp.TextFrame;
+                    if (this._shape.Type == Microsoft.Office.Core.MsoShapeType.msoTextBox ||
+                        this._shape.Type == Microsoft.Office.Core.MsoShapeType.msoAutoShape ||
+                        this._shape.Type == Microsoft.Office.Core.MsoShapeType.msoCallout) {
+                        if (this._shape.Name == shapeName) {
+                            TextFrame tf = this._shape.TextFrame;
                             if (tf.HasText != 0) {
                                 this._rng = tf.TextRange;
                                 // The whole frame text is replaced as given, with no control

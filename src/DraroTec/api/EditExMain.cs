@@ -99,36 +99,36 @@ namespace info.valdarix.DraroTec.api
 	        else
 	        {
 	            int firstLetter = 0;
+                int lastTwoLetters = 0;
                 int secondLetter = 0;
                 int thirdLetter = 0;
-                int fourthLetter = 0;
 
                 // Subtracting the 26 single-letter columns lets 676 (26*26) split the rest, e.g.
                 // 16383 -> 16357 = 24*676 + 133, 133 = 5*26 + 3 -> "XFD".
                 firstLetter = (line - 26) / 676;
-                secondLetter = (line - 26) % 676;
-                thirdLetter = secondLetter / 26;
-        		fourthLetter = secondLetter % 26;
+                lastTwoLetters = (line - 26) % 676;
+                secondLetter = lastTwoLetters / 26;
+        		thirdLetter = lastTwoLetters % 26;
 
         		if (firstLetter != 0)
         		{
         			letter += (char)('A' + firstLetter - 1);
         		}
 
-        		if (firstLetter != 0 || thirdLetter != 0)
+        		if (firstLetter != 0 || secondLetter != 0)
         		{
                     // With no leading letter the middle digit is offset by one like the two-letter
                     // case; under a leading letter it counts from "A" = 0, e.g. 702 -> "AAA".
                     if(firstLetter == 0)
                     {
-        			    letter += (char)('A' + thirdLetter - 1);
+        			    letter += (char)('A' + secondLetter - 1);
                     }
                     else
                     {
-        			    letter += (char)('A' + thirdLetter);
+        			    letter += (char)('A' + secondLetter);
                     }
         		}
-        		letter += (char)('A' + fourthLetter);
+        		letter += (char)('A' + thirdLetter);
 	        }
 	        return letter;
 		}

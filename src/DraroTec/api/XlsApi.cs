@@ -657,7 +657,7 @@ namespace info.valdarix.DraroTec.api
             try
             {
                 DateTime startTime = DateTime.Now;
-                List<string> rngSheetNames = new List<string>();
+                List<string> sheetNames = new List<string>();
 
                 // OpenExcel opens read-only by default, and sheets are listed by position, chart
                 // sheets included.
@@ -669,7 +669,7 @@ namespace info.valdarix.DraroTec.api
                     // A chart sheet is no Worksheet, so its name is read from the sheet itself.
                     myWorkSheet = myWorkbook.Sheets[i + 1] as Worksheet;
 
-                    rngSheetNames.Add(myWorkbook.Sheets[i + 1].Name);
+                    sheetNames.Add(myWorkbook.Sheets[i + 1].Name);
 
                     if (myWorkSheet != null)
                     {
@@ -687,7 +687,7 @@ namespace info.valdarix.DraroTec.api
                 TimeSpan ts = DateTime.Now - startTime;
                 Console.WriteLine((int)ts.TotalSeconds);
 
-                return rngSheetNames;
+                return sheetNames;
             }
             finally
             {

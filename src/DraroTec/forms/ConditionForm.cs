@@ -12,14 +12,14 @@ namespace info.valdarix.DraroTec.forms {
         /// <summary>
         /// ウィンドウIDプロパティ
         /// </summary>
-        private string psp_windowId;
+        private string windowIdValue;
         /// <summary>
         /// The parent uses this key to find this window's tab page when the form is closed or
         /// activated. Set it before the form is shown.
         /// </summary>
         public string windowId {
-            get { return psp_windowId; }
-            set { psp_windowId = value; }
+            get { return windowIdValue; }
+            set { windowIdValue = value; }
         }
 
         #region イベント処理
