@@ -49,7 +49,6 @@ namespace info.valdarix.Common.api
         }
         public virtual void bgWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int progress = e.ProgressPercentage;
             // UserState must be a ProgressStatus here; jobs that report another type must override
             // this method.
             Common.data.ProgressStatus sts = (Common.data.ProgressStatus)e.UserState;

@@ -35,7 +35,6 @@ namespace info.valdarix.DraroTec.api
         }
         public override void bgWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int progress = e.ProgressPercentage;
             UpdateRowResult sts = (UpdateRowResult)e.UserState;
             waitForm.SetMsg1(sts.GetMessage1);
             waitForm.SetMsg2(sts.GetMessage2);

@@ -302,7 +302,6 @@ namespace info.valdarix.DraroTec.forms
         /// <param name="e"></param>
         private void grdResult_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
         {
-            var grid = (DataGridView)sender;
             // A negative column index means the row header. There the menu offers row deletion; an
             // ordinary cell offers opening in the spreadsheet application.
             if (e.RowIndex >= 0 && e.ColumnIndex < 0)

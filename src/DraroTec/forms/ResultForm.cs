@@ -506,8 +506,6 @@ namespace info.valdarix.DraroTec.forms
         /// <param name="e">イベント</param>
         private void grdResult_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
         {
-            DataGridView dgv = (DataGridView)sender;
-
             //行ヘッダ用コンテキストメニュー
             if (e.RowIndex >= 0 && e.ColumnIndex < 0)
             {

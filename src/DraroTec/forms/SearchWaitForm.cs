@@ -56,7 +56,6 @@ namespace info.valdarix.DraroTec.forms
         /// </summary>
         private void ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int val = e.ProgressPercentage;
             // UserState is the shared ProgressStatus instance. This handler runs on the UI thread,
             // so the labels are updated here and not in DoWork.
             ProgressStatus status = (ProgressStatus)e.UserState;

@@ -132,7 +132,6 @@ namespace info.valdarix.DraroTec.forms
         /// <param name="e"></param>
         private void dataGridView_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
         {
-            DataGridView dgv = (DataGridView)sender;
             // A negative column index means the row header was clicked. Row headers offer the
             // delete menu, and data cells offer the edit menu. Column headers (row index -1) get
             // no menu.
